@@ -130,6 +130,34 @@ namespace MarkdownEditLogic
             return rc;
         }
 
+        public static bool IsAudio(string fileName)
+        {
+            bool rc = false;
+            if (fileName.EndsWith(".mp3")) { rc = true; }
+            if (fileName.EndsWith(".wav")) { rc = true; }
+            if (fileName.EndsWith(".ogg")) { rc = true; }
+
+            if (fileName.EndsWith(".MP3")) { rc = true; }
+            if (fileName.EndsWith(".WAV")) { rc = true; }
+            if (fileName.EndsWith(".OGG")) { rc = true; }
+
+            return rc;
+        }
+
+        public static bool IsVideo(string fileName)
+        {
+            bool rc = false;
+            if (fileName.EndsWith(".mp4")) { rc = true; }
+            if (fileName.EndsWith(".webm")) { rc = true; }
+            if (fileName.EndsWith(".ogv")) { rc = true; }
+
+            if (fileName.EndsWith(".MP4")) { rc = true; }
+            if (fileName.EndsWith(".WEBM")) { rc = true; }
+            if (fileName.EndsWith(".OGV")) { rc = true; }
+
+            return rc;
+        }
+
         public static string GetNextAvailableFolderName(string folder)
         {
             if (!Directory.Exists(folder))

@@ -13,7 +13,7 @@ namespace MarkdownEditLogic
 
         public static string GetApplicationPath()
         {
-            return new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath;
+            return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
         }
 
         public static string GetAppDataPath()

@@ -67,7 +67,7 @@ namespace MarkdownEditLogic
 
         public static void RestoreTemplate(string name)
         {
-            CopyTemplate(name, true);
+            CopyTemplate(name + ".html", true);
         }
 
         public static void SaveTemplate(string name, string content)

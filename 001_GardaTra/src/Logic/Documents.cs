@@ -5,7 +5,7 @@ using PdfSharp.Pdf;
 using System.IO;
 using System.Xml;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 
 namespace GardaTra.Logic
 {
@@ -78,7 +78,19 @@ namespace GardaTra.Logic
         public string RootPath { get; set; }
 
         protected PdfDocument pdfDocument;
-        protected MigraDoc.DocumentObjectModel.Document MigraDocument;
+        protected MigraDocCore.DocumentObjectModel.Document MigraDocument;
+
+        /// <summary>
+        /// PDFsharp finds no fonts off Windows: there a fail-safe resolver serves them.
+        /// </summary>
+        static Documents()
+        {
+            PdfSharp.Fonts.GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+            if (PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver == null)
+            {
+                PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+            }
+        }
 
         /// <summary>
         /// Defaults to A4 portrait with 20mm top, bottom and right borders and a 25mm left border.

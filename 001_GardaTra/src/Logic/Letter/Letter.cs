@@ -1,5 +1,5 @@
 using PdfSharp.Drawing;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using System.IO;
 using System.Text;
 using System;
@@ -136,7 +136,7 @@ namespace GardaTra.Logic.Letter
             {
                 //Zeichnen der Empfängeradresse im Fenstercouvert (Zeile nur normaler Text)
                 XGraphics gfx = XGraphics.FromPdfPage(pdfDocument.Pages[0]);
-                XFont font = new XFont("Verdana", 10, XFontStyle.Regular);
+                XFont font = new XFont("Verdana", 10, XFontStyleEx.Regular);
                 XRect rectDraw = Composition.GetRectForReceiverPosition(DINType);
                 //Firma zeichnen, wenn gesetzt
                 if (!string.IsNullOrEmpty(Receiver.Company))
@@ -191,7 +191,7 @@ namespace GardaTra.Logic.Letter
 
                 //Zeichnen der Absenderadresse im Fenstercouvert (Zeile kleingedruckt)
                 XGraphics gfx = XGraphics.FromPdfPage(pdfDocument.Pages[0]);
-                XFont font = new XFont("Verdana", 6, XFontStyle.Italic);
+                XFont font = new XFont("Verdana", 6, XFontStyleEx.Italic);
                 XRect rectDraw = Composition.GetRectForSenderPosition(DINType);
                 string senderAdress = builder.ToString();
                 gfx.DrawString(senderAdress, font, XBrushes.Black, rectDraw, XStringFormats.TopLeft);
@@ -206,7 +206,7 @@ namespace GardaTra.Logic.Letter
             {
                 //Zeichnen des Betreffs
                 XGraphics gfx = XGraphics.FromPdfPage(pdfDocument.Pages[0]);
-                XFont font = new XFont("Verdana", 11, XFontStyle.Bold);
+                XFont font = new XFont("Verdana", 11, XFontStyleEx.Bold);
                 XRect rectDraw = Composition.GetRectForSubjectPosition(DINType);
                 gfx.DrawString(Subject, font, XBrushes.Black, rectDraw, XStringFormats.TopLeft);
                 gfx.Dispose();
@@ -219,7 +219,7 @@ namespace GardaTra.Logic.Letter
             {
                 //Zeichnen der Briefanrede
                 XGraphics gfx = XGraphics.FromPdfPage(pdfDocument.Pages[0]);
-                XFont font = new XFont("Verdana", 11, XFontStyle.Regular);
+                XFont font = new XFont("Verdana", 11, XFontStyleEx.Regular);
                 XRect rectDraw = Composition.GetRectForSalutationPosition(DINType);
                 gfx.DrawString(Salutation, font, XBrushes.Black, rectDraw, XStringFormats.TopLeft);
                 gfx.Dispose();
@@ -231,7 +231,7 @@ namespace GardaTra.Logic.Letter
             if (pdfDocument != null)
             {
                 XGraphics gfx = XGraphics.FromPdfPage(pdfDocument.Pages[0]);
-                XFont font = new XFont("Verdana", 8, XFontStyle.Regular);
+                XFont font = new XFont("Verdana", 8, XFontStyleEx.Regular);
                 // The array must hold at least ten rectangles: nine info fields and a tenth for
                 // "Location, Date".
                 XRect[] infoTextRectPositions = Composition.GetInfoTextPositions(DINType);
@@ -358,7 +358,7 @@ namespace GardaTra.Logic.Letter
             if (pdfDocument != null && !string.IsNullOrEmpty(Content))
             {
                 XGraphics gfx = XGraphics.FromPdfPage(pdfDocument.Pages[0]);
-                XFont font = new XFont("Verdana", 11, XFontStyle.Regular);
+                XFont font = new XFont("Verdana", 11, XFontStyleEx.Regular);
                 XRect rectDraw = Composition.GetRectForContentPosition(DINType);
                 XRect startRect = rectDraw;
                 // Lines are wrapped to the box width first, then drawn one per font height.

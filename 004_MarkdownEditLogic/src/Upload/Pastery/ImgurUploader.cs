@@ -65,7 +65,7 @@ namespace MarkdownEditLogic.Upload.Pastery
 
         private async System.Threading.Tasks.Task<string> UploadToImgur(string localPath)
         {
-            Imgur imgur = new Imgur("YOUR_IMGUR_CLIENT_ID");
+            Imgur imgur = new Imgur(API_KEY);
             var bytes = File.ReadAllBytes(localPath);
             using (var ms = new MemoryStream(bytes))
             {

@@ -1,5 +1,5 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.IO;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.IO;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;
@@ -157,12 +157,12 @@ namespace GardaTra.Logic.Letter.Invoice
                 gfx = XGraphics.FromPdfPage(page);
 
                 //Fonts
-                XFont boldFont = CreateFont("Verdana", 11, XFontStyle.Bold);
+                XFont boldFont = CreateFont("Verdana", 11, XFontStyleEx.Bold);
 
                 // Description text is 2 pt smaller than the header font, unless the font is
                 // already 6 pt or less.
                 double fontSize = (boldFont.Size > 6) ? boldFont.Size - 2 : boldFont.Size;
-                XFont descriptionFont = new XFont("Verdana", fontSize, XFontStyle.BoldItalic);
+                XFont descriptionFont = new XFont("Verdana", fontSize, XFontStyleEx.BoldItalic);
 
                 //Margin-Left of PDF page
                 XUnit left = (XUnit)"25mm";
@@ -232,10 +232,10 @@ namespace GardaTra.Logic.Letter.Invoice
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
 
-                XFont normalFont = CreateFont("Verdana", 11, XFontStyle.Regular);
+                XFont normalFont = CreateFont("Verdana", 11, XFontStyleEx.Regular);
 
                 double fontSize = (normalFont.Size > 6) ? normalFont.Size - 2 : normalFont.Size;
-                XFont descriptionFont = new XFont("Verdana", fontSize, XFontStyle.Italic);
+                XFont descriptionFont = new XFont("Verdana", fontSize, XFontStyleEx.Italic);
 
                 int descriptionLinesCount = 0;
 
@@ -389,7 +389,7 @@ namespace GardaTra.Logic.Letter.Invoice
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
 
-                XFont boldFont = CreateFont("Verdana", 11, XFontStyle.Regular);
+                XFont boldFont = CreateFont("Verdana", 11, XFontStyleEx.Regular);
 
                 XUnit top = (XUnit)rowBottom;
 
@@ -428,7 +428,7 @@ namespace GardaTra.Logic.Letter.Invoice
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
 
-                XFont boldFont = CreateFont("Verdana", 11, XFontStyle.Regular);
+                XFont boldFont = CreateFont("Verdana", 11, XFontStyleEx.Regular);
 
                 XUnit top = (XUnit)rowBottom;
 
@@ -467,7 +467,7 @@ namespace GardaTra.Logic.Letter.Invoice
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
 
-                XFont totalFont = CreateFont("Verdana", 11, XFontStyle.Bold);
+                XFont totalFont = CreateFont("Verdana", 11, XFontStyleEx.Bold);
 
                 XUnit top = (XUnit)rowBottom;
 
@@ -590,7 +590,7 @@ namespace GardaTra.Logic.Letter.Invoice
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
 
-                XFont normalFont = new XFont("Verdana", rowDistance, XFontStyle.Regular);
+                XFont normalFont = new XFont("Verdana", rowDistance, XFontStyleEx.Regular);
 
                 XUnit top = (XUnit)rowBottom;
 
@@ -640,7 +640,7 @@ namespace GardaTra.Logic.Letter.Invoice
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
 
-                XFont normalFont = new XFont("Verdana", rowDistance, XFontStyle.Regular);
+                XFont normalFont = new XFont("Verdana", rowDistance, XFontStyleEx.Regular);
 
                 XUnit top = (XUnit)rowBottom;
 
@@ -674,7 +674,7 @@ namespace GardaTra.Logic.Letter.Invoice
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
 
-                XFont normalFont = new XFont("Verdana", rowDistance, XFontStyle.Regular);
+                XFont normalFont = new XFont("Verdana", rowDistance, XFontStyleEx.Regular);
 
                 XUnit top = (XUnit)rowBottom;
 
@@ -753,7 +753,7 @@ namespace GardaTra.Logic.Letter.Invoice
         /// header text fits its column. The font carries over from column to column, so the result
         /// fits all of them.
         /// </summary>
-        private XFont CreateFont(string familyName = "Verdana", double emSize = 11, XFontStyle style = XFontStyle.Regular)
+        private XFont CreateFont(string familyName = "Verdana", double emSize = 11, XFontStyleEx style = XFontStyleEx.Regular)
         {
             double size = emSize;
 

@@ -1,0 +1,92 @@
+namespace GardaTra.Properties
+{
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal Resources() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("GardaTra.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        internal static string PlaceholderPageNumber {
+            get {
+                return ResourceManager.GetString("PlaceholderPageNumber", resourceCulture);
+            }
+        }
+        
+        internal static string PlaceholderPageNumbers {
+            get {
+                return ResourceManager.GetString("PlaceholderPageNumbers", resourceCulture);
+            }
+        }
+        
+        internal static string PlaceholderDate {
+            get {
+                return ResourceManager.GetString("PlaceholderDate", resourceCulture);
+            }
+        }
+        
+        internal static string PlaceholderTime {
+            get {
+                return ResourceManager.GetString("PlaceholderTime", resourceCulture);
+            }
+        }
+        
+        internal static string PlaceholderAuthor {
+            get {
+                return ResourceManager.GetString("PlaceholderAuthor", resourceCulture);
+            }
+        }
+        
+        internal static string PlaceholderTitle {
+            get {
+                return ResourceManager.GetString("PlaceholderTitle", resourceCulture);
+            }
+        }
+        
+        internal static string PlathholderFilename {
+            get {
+                return ResourceManager.GetString("PlathholderFilename", resourceCulture);
+            }
+        }
+        
+        internal static string PlatholderPath {
+            get {
+                return ResourceManager.GetString("PlatholderPath", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System.IO;
+using GardaTra.Logic.HTML;
+using PdfSharp.Pdf.IO;
+using Xunit;
+
+namespace MarkdownEdit.Tests
+{
+    /// <summary>
+    /// HTML to PDF through GardaTra (001).
+    /// </summary>
+    public class PdfTests
+    {
+        [Fact]
+        public void HtmlBecomesPdfWithPagesPlaceholdersWatermarkAndImages()
+        {
+            string folder = TestEnv.NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "img"));
+            using (var bitmap = new System.Drawing.Bitmap(10, 10))
+            {
+                bitmap.Save(Path.Combine(folder, "img", "a.png"), System.Drawing.Imaging.ImageFormat.Png);
+            }
+
+            var doc = new HTMLDocuments("<html><head></head><body><h1>Alpha</h1><img src=\"img/a.png\">" + GardaTra.Logic.Documents.PageBreakComment + "<p>Beta</p></body></html>");
+            doc.RootPath = folder;
+            doc.DocInfos.Title = "MyTitle";
+            doc.Header.TextLeft = "[title]";
+            doc.Footer.TextRight = "Page [page] of [pages]";
+            doc.WatermarkShareware = "SHAREWARE";
+            string file = Path.Combine(folder, "out.pdf");
+            doc.CreatePDFFile(file);
+
+            Assert.Equal(2, PdfReader.Open(file, PdfDocumentOpenMode.Import).PageCount);
+            string text = TestEnv.PdfText(file);
+            Assert.Contains("Alpha", text);
+            Assert.Contains("Beta", text);
+            Assert.Contains("MyTitle", text);
+            Assert.Contains("Page 2 of 2", text);
+            Assert.Contains("SHAREWARE", System.Text.RegularExpressions.Regex.Replace(text, @"\s", ""));
+            Assert.Contains("/Subtype/Image", File.ReadAllText(file));
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+
+namespace MarkdownEdit.Tests
+{
+    /// <summary>
+    /// Points the settings folder (ApplicationData, XDG_CONFIG_HOME under Mono) at a fresh temp folder.
+    /// </summary>
+    public static class TestEnv
+    {
+        static TestEnv()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", NewFolder());
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "mdtest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>
+        /// Text of all pages of a PDF, read by poppler's pdftotext.
+        /// </summary>
+        public static string PdfText(string file)
+        {
+            var info = new System.Diagnostics.ProcessStartInfo("pdftotext", "-raw \"" + file + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
+            using (var process = System.Diagnostics.Process.Start(info))
+            {
+                string text = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return text;
+            }
+        }
+    }
+}
