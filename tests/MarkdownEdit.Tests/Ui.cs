@@ -1,0 +1,72 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace MarkdownEdit.Tests
+{
+    /// <summary>
+    /// Runs WinForms code on an STA thread of its own and answers modal dialogs in place of a person.
+    /// </summary>
+    public static class Ui
+    {
+        public static void Run(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+            {
+                throw new Exception("UI thread failed", error);
+            }
+        }
+
+        /// <summary>
+        /// When a form of type T shows (on this thread), hands it to answer once.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> answer) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    answer(form);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// A control of the form by its name, searched in all children.
+        /// </summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// A private field of an object, for the designer's controls that nothing exposes.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            var field = owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            return (T)field.GetValue(owner);
+        }
+    }
+}
