@@ -33,5 +33,27 @@ namespace MarkdownEdit.Tests
                 return text;
             }
         }
+    
+        /// <summary>
+        /// Waits until a server accepts connections on the port of this machine.
+        /// </summary>
+        public static void WaitForPort(int port)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (new System.Net.Sockets.TcpClient("127.0.0.1", port))
+                    {
+                        return;
+                    }
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            throw new TimeoutException("No server on port " + port);
+        }
     }
 }

@@ -68,5 +68,14 @@ namespace MarkdownEdit.Tests
             var field = owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             return (T)field.GetValue(owner);
         }
+    
+        /// <summary>
+        /// Calls a private event handler of a form or control, as the event would.
+        /// </summary>
+        public static void Handler(object owner, string name)
+        {
+            owner.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(owner, new object[] { owner, EventArgs.Empty });
+        }
     }
 }
