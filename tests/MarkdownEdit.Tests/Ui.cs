@@ -77,5 +77,24 @@ namespace MarkdownEdit.Tests
             owner.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(owner, new object[] { owner, EventArgs.Empty });
         }
+    
+        /// <summary>
+        /// Answers the next message box with the button of the given result.
+        /// </summary>
+        public static void AnswerMessageBox(DialogResult answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
+                if (box != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+        }
     }
 }
