@@ -3,6 +3,9 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
+// Windows Forms under Mono shares one X connection: the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MarkdownEdit.Tests
 {
     /// <summary>
@@ -17,6 +20,7 @@ namespace MarkdownEdit.Tests
             {
                 try
                 {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                     action();
                 }
                 catch (Exception e)
