@@ -552,7 +552,7 @@ namespace MarkdownEdit
         /// <param name="e"></param>
         public void ButtonCenter_Click(object sender, EventArgs e)
         {
-            _uiLogic.GetCurrentEditor().InsertAlign(MarkdownEditLogic.Consts.Align.center);
+            _uiLogic.GetCurrentEditor().InsertAlign(MarkdownEditLogic.Consts.Align.Center);
         }
 
         /// <summary>
@@ -562,7 +562,7 @@ namespace MarkdownEdit
         /// <param name="e"></param>
         public void ButtonRight_Click(object sender, EventArgs e)
         {
-            _uiLogic.GetCurrentEditor().InsertAlign(MarkdownEditLogic.Consts.Align.right);
+            _uiLogic.GetCurrentEditor().InsertAlign(MarkdownEditLogic.Consts.Align.Right);
         }
 
         /// <summary>
@@ -572,7 +572,7 @@ namespace MarkdownEdit
         /// <param name="e"></param>
         public void ButtonJustify_Click(object sender, EventArgs e)
         {
-            _uiLogic.GetCurrentEditor().InsertAlign(MarkdownEditLogic.Consts.Align.justify);
+            _uiLogic.GetCurrentEditor().InsertAlign(MarkdownEditLogic.Consts.Align.Justify);
         }
 
         /// <summary>
