@@ -33,11 +33,19 @@ namespace MarkdownEdit
 
             TemplateLogic.CopyTemplates(false);
 
+            Application.Run(CreateMainForm());
+        }
+
+        /// <summary>
+        /// The main window with the saved window size and splitter position.
+        /// </summary>
+        private static MainForm CreateMainForm()
+        {
             var form = new MainForm();
             form.Width = AppSettings.WindowWidth;
             form.Height = AppSettings.WindowHeight;
             form.splitContainer.SplitterDistance = UILogic.CalcSplitterDistance(form.Width, AppSettings.Splitter);
-            Application.Run(form);
+            return form;
         }
     }
 }
