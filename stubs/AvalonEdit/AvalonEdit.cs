@@ -86,7 +86,6 @@ namespace ICSharpCode.AvalonEdit
                     TextArea.Document.Replace(0, TextArea.Document.TextLength, _box.Text);
                 }
             };
-            Template = new ControlTemplate(typeof(TextEditor)) { VisualTree = new FrameworkElementFactory(typeof(ContentPresenter)) };
             AddVisualChild(_box);
         }
 
@@ -168,7 +167,7 @@ namespace ICSharpCode.AvalonEdit
             }
         }
 
-        public void Select(int start, int length)
+        private void Select(int start, int length)
         {
             start = Math.Max(0, Math.Min(start, Document.TextLength));
             length = Math.Max(0, Math.Min(length, Document.TextLength - start));
@@ -227,13 +226,6 @@ namespace ICSharpCode.AvalonEdit
             return new TextViewPosition(location.Line, location.Column);
         }
 
-        /// <summary>
-        /// Raises MouseHover or MouseHoverStopped, as the pointer rests or moves on.
-        /// </summary>
-        protected void OnMouseHover(MouseEventArgs e, bool stopped)
-        {
-            (stopped ? MouseHoverStopped : MouseHover)?.Invoke(this, e);
-        }
     }
 }
 
@@ -329,7 +321,6 @@ namespace ICSharpCode.AvalonEdit.Document
     {
         private readonly StringBuilder _text = new StringBuilder();
         private List<DocumentLine> _lines;
-        private int _updates;
 
         public TextDocument()
         {
@@ -337,8 +328,6 @@ namespace ICSharpCode.AvalonEdit.Document
         }
 
         public event EventHandler<DocumentChangeEventArgs> Changed;
-
-        public event EventHandler TextChanged;
 
         public UndoStack UndoStack { get; }
 
@@ -354,9 +343,9 @@ namespace ICSharpCode.AvalonEdit.Document
 
         public int TextLength => _text.Length;
 
-        public int LineCount => Lines.Count;
+        internal int LineCount => Lines.Count;
 
-        public IList<DocumentLine> Lines
+        internal IList<DocumentLine> Lines
         {
             get
             {
@@ -406,20 +395,11 @@ namespace ICSharpCode.AvalonEdit.Document
             var change = new DocumentChangeEventArgs(offset, removed, text ?? "");
             UndoStack.Push(change);
             Changed?.Invoke(this, change);
-            if (_updates == 0)
-            {
-                TextChanged?.Invoke(this, EventArgs.Empty);
-            }
         }
 
         public string GetText(int offset, int length)
         {
             return _text.ToString(offset, length);
-        }
-
-        public string GetText(ISegment segment)
-        {
-            return GetText(segment.Offset, segment.Length);
         }
 
         public DocumentLine GetLineByNumber(int number)
@@ -442,33 +422,23 @@ namespace ICSharpCode.AvalonEdit.Document
             return new TextLocation(line.LineNumber, offset - line.Offset + 1);
         }
 
-        public int GetOffset(int line, int column)
-        {
-            var documentLine = GetLineByNumber(line);
-            return documentLine.Offset + Math.Min(Math.Max(column, 1) - 1, documentLine.Length);
-        }
-
         public int GetOffset(TextLocation location)
         {
-            return GetOffset(location.Line, location.Column);
+            var line = GetLineByNumber(location.Line);
+            return line.Offset + Math.Min(Math.Max(location.Column, 1) - 1, line.Length);
         }
 
         /// <summary>
-        /// Changes until EndUpdate raise TextChanged once, at the end.
+        /// Changes until EndUpdate are undone together.
         /// </summary>
         public void BeginUpdate()
         {
-            _updates++;
             UndoStack.StartUndoGroup();
         }
 
         public void EndUpdate()
         {
             UndoStack.EndUndoGroup();
-            if (--_updates == 0)
-            {
-                TextChanged?.Invoke(this, EventArgs.Empty);
-            }
         }
     }
 
@@ -479,7 +449,6 @@ namespace ICSharpCode.AvalonEdit.Document
     {
         private readonly TextDocument _document;
         private readonly List<List<DocumentChangeEventArgs>> _undo = new List<List<DocumentChangeEventArgs>>();
-        private readonly List<List<DocumentChangeEventArgs>> _redo = new List<List<DocumentChangeEventArgs>>();
         private List<DocumentChangeEventArgs> _group;
         private int _groupDepth;
         private bool _continueLast;
@@ -489,10 +458,6 @@ namespace ICSharpCode.AvalonEdit.Document
         {
             _document = document;
         }
-
-        public bool CanUndo => _undo.Count > 0;
-
-        public bool CanRedo => _redo.Count > 0;
 
         public void StartUndoGroup()
         {
@@ -537,7 +502,7 @@ namespace ICSharpCode.AvalonEdit.Document
 
         public void Undo()
         {
-            if (!CanUndo)
+            if (_undo.Count == 0)
             {
                 return;
             }
@@ -549,24 +514,6 @@ namespace ICSharpCode.AvalonEdit.Document
                 _document.Replace(group[i].Offset, group[i].InsertedText.Length, group[i].RemovedText);
             }
             _replaying = false;
-            _redo.Add(group);
-        }
-
-        public void Redo()
-        {
-            if (!CanRedo)
-            {
-                return;
-            }
-            var group = _redo[_redo.Count - 1];
-            _redo.RemoveAt(_redo.Count - 1);
-            _replaying = true;
-            foreach (var change in group)
-            {
-                _document.Replace(change.Offset, change.RemovedText.Length, change.InsertedText);
-            }
-            _replaying = false;
-            _undo.Add(group);
         }
 
         internal void Push(DocumentChangeEventArgs change)
@@ -575,7 +522,6 @@ namespace ICSharpCode.AvalonEdit.Document
             {
                 return;
             }
-            _redo.Clear();
             if (_group != null)
             {
                 _group.Add(change);
@@ -589,7 +535,6 @@ namespace ICSharpCode.AvalonEdit.Document
         internal void ClearAll()
         {
             _undo.Clear();
-            _redo.Clear();
         }
     }
 
@@ -658,10 +603,6 @@ namespace ICSharpCode.AvalonEdit.Editing
                 }
             }
         }
-
-        public int Line => _area.Document.GetLocation(_offset).Line;
-
-        public int Column => _area.Document.GetLocation(_offset).Column;
     }
 
     /// <summary>
@@ -698,17 +639,6 @@ namespace ICSharpCode.AvalonEdit.Editing
         internal int SelectionStart { get; set; }
 
         internal int SelectionLength { get; set; }
-
-        /// <summary>
-        /// Inserts typed text at the caret, over the selection, and raises TextEntered.
-        /// </summary>
-        public void PerformTextInput(string text)
-        {
-            Document.Replace(SelectionStart == Caret.Offset - SelectionLength && SelectionLength > 0 ? SelectionStart : Caret.Offset,
-                SelectionStart == Caret.Offset - SelectionLength ? SelectionLength : 0, text);
-            SelectionLength = 0;
-            TextEntered?.Invoke(this, new TextCompositionEventArgs(Keyboard.PrimaryDevice, new TextComposition(InputManager.Current, this, text)));
-        }
     }
 }
 
@@ -756,8 +686,6 @@ namespace ICSharpCode.AvalonEdit.Rendering
         /// The lines laid out on screen; the stand-in lays out none.
         /// </summary>
         public ReadOnlyCollection<VisualLine> VisualLines { get; } = new ReadOnlyCollection<VisualLine>(new List<VisualLine>());
-
-        public IList<VisualLineElementGenerator> ElementGenerators { get; } = new List<VisualLineElementGenerator>();
 
         public double DefaultLineHeight { get; set; } = 16;
 
@@ -875,12 +803,7 @@ namespace ICSharpCode.AvalonEdit.Rendering
     /// </summary>
     public abstract class VisualLineElementGenerator
     {
-        protected ITextRunConstructionContext CurrentContext { get; private set; }
-
-        public virtual void StartGeneration(ITextRunConstructionContext context)
-        {
-            CurrentContext = context;
-        }
+        protected ITextRunConstructionContext CurrentContext { get; set; }
 
         public abstract int GetFirstInterestedOffset(int startOffset);
 
@@ -994,16 +917,12 @@ namespace ICSharpCode.AvalonEdit.CodeCompletion
     }
 
     /// <summary>
-    /// The completion popup. Plain stand-in: Show opens nothing; RequestInsertion completes an entry
-    /// over the text from StartOffset to the caret, as choosing it in the popup does.
+    /// The completion popup. Plain stand-in: Show opens nothing.
     /// </summary>
     public class CompletionWindow
     {
-        private readonly TextArea _textArea;
-
         public CompletionWindow(TextArea textArea)
         {
-            _textArea = textArea;
             StartOffset = textArea.Caret.Offset;
         }
 
@@ -1020,13 +939,6 @@ namespace ICSharpCode.AvalonEdit.CodeCompletion
         public void Close()
         {
             Closed?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void RequestInsertion(ICompletionData data)
-        {
-            var segment = new TextSegment { StartOffset = StartOffset, EndOffset = Math.Max(StartOffset, _textArea.Caret.Offset) };
-            data.Complete(_textArea, segment, EventArgs.Empty);
-            Close();
         }
     }
 }

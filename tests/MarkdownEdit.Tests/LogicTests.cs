@@ -223,5 +223,16 @@ namespace MarkdownEdit.Tests
                 Assert.Equal(20, saved.Width);
             }
         }
+    
+        [Fact]
+        public void CompletionOffersTagsWithTheirAttributesAndValues()
+        {
+            var tags = new DALogic.AutoFillTags.AutoFillTags();
+            var img = tags.ListOfHTMLTags.Find(t => t.Tag == "img");
+            Assert.Contains(img.AttributeList, a => a.Tag == "src");
+            var target = tags.ListOfHTMLAttributes.Find(a => a.Tag == "target");
+            Assert.Contains(target.ValueList, v => v.Value == "_blank");
+            Assert.Empty(tags.ListOfHTMLAttributes.Find(a => a.Tag == "src").ValueList);
+        }
     }
 }
