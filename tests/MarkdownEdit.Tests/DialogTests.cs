@@ -254,6 +254,10 @@ namespace MarkdownEdit.Tests
                     LanleBex.Utilities.FullScreen.LeaveFullScreenMode(form);
                     Assert.Equal(FormBorderStyle.Sizable, form.FormBorderStyle);
                     Assert.Equal(FormWindowState.Normal, form.WindowState);
+
+                    var browser = new LanleBex.Web.MyWebBrowser { DownloadControlFlags = 0x1072 };
+                    form.Controls.Add(browser);
+                    Assert.False(browser.WebbrowserScrollToAnchor(3));
                 }
             });
         }

@@ -1,24 +1,21 @@
-using System.Windows.Forms;
-using GardaTra.Controls;
 using GardaTra.Logic;
 
 namespace GardaTra.UI
 {
   /// <summary>
-  /// Dialog for the texts of the footer (left, middle, right) with their placeholders.
+  /// Dialog for the texts of the footer (left, middle, right) with their placeholders: the header
+  /// dialog under another title.
   /// </summary>
-  public partial class Footer : Form
+  public class Footer : Header
   {
-    public UsrCtrlHeaderFooter UsrCtrlHeader { get { return usrCtrlHeader; } }
-
     /// <summary>
     /// The options typed in the dialog.
     /// </summary>
-    public HeaderFooterOptions FooterOptions { get { return usrCtrlHeader.HeaderFooterOptions; } }
+    public HeaderFooterOptions FooterOptions { get { return HeaderOptions; } }
 
     public Footer()
     {
-      InitializeComponent();
+      Text = "Footer";
     }
   }
 }
