@@ -19,7 +19,6 @@ namespace MarkdownEdit.Tests
     {
         public LogicTests()
         {
-            TestEnv.NewFolder();
             TemplateLogic.CopyTemplates(true);
         }
 

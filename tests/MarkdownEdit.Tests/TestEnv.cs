@@ -4,14 +4,24 @@ using System.IO;
 namespace MarkdownEdit.Tests
 {
     /// <summary>
-    /// Points the settings folder (ApplicationData, XDG_CONFIG_HOME under Mono) at a fresh temp folder.
+    /// Points the settings folder (ApplicationData, XDG_CONFIG_HOME under Mono) at a fresh temp folder
+    /// before the first test of the "settings" collection.
     /// </summary>
+    public class SettingsFolder
+    {
+        public SettingsFolder()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TestEnv.NewFolder());
+        }
+    }
+
+    [Xunit.CollectionDefinition("settings")]
+    public class SettingsCollection : Xunit.ICollectionFixture<SettingsFolder>
+    {
+    }
+
     public static class TestEnv
     {
-        static TestEnv()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", NewFolder());
-        }
 
         public static string NewFolder()
         {
