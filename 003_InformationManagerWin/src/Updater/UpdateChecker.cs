@@ -17,6 +17,9 @@ namespace UpdaterUI
             _data = data;
         }
 
+        /// <summary>
+        /// MainForm passes false; nothing else is built for the flag.
+        /// </summary>
         public void Check(MenuStrip menu, bool showErrors)
         {
             try
