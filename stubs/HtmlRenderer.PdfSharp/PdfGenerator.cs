@@ -48,12 +48,12 @@ namespace TheArtOfDev.HtmlRenderer.PdfSharp
             var root = htmlDoc.DocumentNode.SelectSingleNode("//body") ?? htmlDoc.DocumentNode;
 
             var writer = new PageWriter(new PdfDocument(), config);
-            Walk(root, writer);
+            Walk(root, writer, true);
             writer.Finish();
             return writer.Document;
         }
 
-        private static void Walk(HtmlNode node, PageWriter writer)
+        private static void Walk(HtmlNode node, PageWriter writer, bool top)
         {
             foreach (var child in node.ChildNodes)
             {
@@ -77,13 +77,13 @@ namespace TheArtOfDev.HtmlRenderer.PdfSharp
                     double size = heading ? 22 - 2 * (name[1] - '0') : 10;
                     writer.DrawText((name == "li" ? "• " : "") + Text(child), size, heading);
                 }
-                else if (child.NodeType == HtmlNodeType.Text && node == node.OwnerDocument.DocumentNode.SelectSingleNode("//body"))
+                else if (child.NodeType == HtmlNodeType.Text && top)
                 {
                     writer.DrawText(Text(child), 10, false);
                 }
                 else
                 {
-                    Walk(child, writer);
+                    Walk(child, writer, false);
                 }
             }
         }

@@ -42,10 +42,18 @@ namespace MarkdownEdit.Tests
         /// </summary>
         public static void WhenShown<T>(Action<T> answer) where T : Form
         {
+            WhenShown(f => f is T, f => answer((T)f));
+        }
+
+        /// <summary>
+        /// When a visible form that matches shows (on this thread), hands it to answer once.
+        /// </summary>
+        private static void WhenShown(Func<Form, bool> match, Action<Form> answer)
+        {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
                 if (form != null)
                 {
                     timer.Stop();
@@ -87,18 +95,7 @@ namespace MarkdownEdit.Tests
         /// </summary>
         public static void AnswerMessageBox(DialogResult answer)
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
-                if (box != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    box.DialogResult = answer;
-                }
-            };
-            timer.Start();
+            WhenShown(f => f.GetType().Name.Contains("MessageBox"), box => box.DialogResult = answer);
         }
     }
 }

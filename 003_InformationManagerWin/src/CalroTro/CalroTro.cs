@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 
 namespace CalroTro
 {
@@ -13,7 +11,7 @@ namespace CalroTro
         /// </summary>
         public static string GetApplicationPath()
         {
-            return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
+            return MarkdownEditLogic.GlobalFunctions.GetApplicationPath();
         }
     }
 
