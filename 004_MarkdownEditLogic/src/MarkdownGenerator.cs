@@ -29,7 +29,7 @@ namespace MarkdownEditLogic
                 var dir = Path.GetDirectoryName(file);
                 if (dir.Contains(".."))
                 {
-                    break;
+                    continue;
                 }
                 var newDir = Path.Combine(folder, dir);
                 Directory.CreateDirectory(newDir);

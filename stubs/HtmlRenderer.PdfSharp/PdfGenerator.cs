@@ -1,7 +1,8 @@
 // Stand-in for the outside library HtmlRenderer.PdfSharp (TheArtOfDev.HtmlRenderer.PdfSharp), which is
 // not served. It is no HTML renderer: it takes the body's block elements in order (headings larger and
-// bold, paragraphs, list items, pre/code, table rows as tab-separated lines), draws their text wrapped,
-// and draws each <img> whose file exists, onto as many pages of the configured size as the content needs.
+// bold, paragraphs, divs that hold only text, list items before their nested lists, pre/code, table rows
+// as lines with spaces between the cells), draws their text wrapped, and draws each <img> whose file exists
+// and that PDFsharp can read, onto as many pages of the configured size as the content needs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,7 +37,7 @@ namespace TheArtOfDev.HtmlRenderer.PdfSharp
     /// </summary>
     public static class PdfGenerator
     {
-        private static readonly string[] Blocks = { "h1", "h2", "h3", "h4", "h5", "h6", "p", "li", "pre", "tr", "img", "blockquote", "dt", "dd" };
+        private static readonly string[] Blocks = { "h1", "h2", "h3", "h4", "h5", "h6", "p", "div", "li", "pre", "tr", "img", "blockquote", "dt", "dd" };
 
         /// <summary>
         /// Generates a PDF document of the given HTML.
@@ -65,7 +66,7 @@ namespace TheArtOfDev.HtmlRenderer.PdfSharp
                 else if (name == "tr")
                 {
                     var cells = child.ChildNodes.Where(c => c.Name == "td" || c.Name == "th").Select(c => Text(c));
-                    writer.DrawText(string.Join("\t", cells), 10, false);
+                    writer.DrawText(string.Join("    ", cells), 10, false);
                 }
                 else if (name == "pre")
                 {
@@ -83,6 +84,11 @@ namespace TheArtOfDev.HtmlRenderer.PdfSharp
                 }
                 else
                 {
+                    string own = string.Join(" ", child.ChildNodes.Where(c => !Blocks.Contains(c.Name) && c.Name != "ul" && c.Name != "ol").Select(c => Text(c)).Where(t => t.Length > 0));
+                    if (name == "li" && own.Length > 0)
+                    {
+                        writer.DrawText("• " + own, 10, false);
+                    }
                     Walk(child, writer, false);
                 }
             }
@@ -146,8 +152,18 @@ namespace TheArtOfDev.HtmlRenderer.PdfSharp
                 {
                     return;
                 }
+                XImage read;
+                try
+                {
+                    read = XImage.FromFile(path);
+                }
+                catch (InvalidOperationException)
+                {
+                    // A format that PDFsharp cannot read (such as a 16-bit PNG) is left out.
+                    return;
+                }
                 EnsurePage();
-                using (var image = XImage.FromFile(path))
+                using (var image = read)
                 {
                     double width = Math.Min(image.PointWidth, Width);
                     double height = image.PointHeight * width / image.PointWidth;

@@ -1,6 +1,7 @@
 // Stand-in for the outside library MarkdownDeep, which is not served. It hands the work on to Markdig:
 // ExtraMode adds tables, footnotes, definition lists and abbreviations; SafeMode drops raw HTML;
-// MarkdownInHtml sets block tags on lines of their own apart, so the Markdown between them is read.
+// MarkdownInHtml sets block tags and anchors (<a name="N"></a>) on lines of their own apart, so the
+// Markdown between them is read and such an anchor ends a table.
 // Headings come out as plain <h2>Text</h2>, with no id attributes.
 using System.Text;
 using System.Text.RegularExpressions;
@@ -14,6 +15,8 @@ namespace MarkdownDeep
     public class Markdown
     {
         private static readonly Regex BlockTagLine = new Regex(@"^\s*</?(div|section|article|aside|header|footer|blockquote|center|figure|details|summary)\b[^>]*>\s*$", RegexOptions.IgnoreCase);
+
+        private static readonly Regex AnchorLine = new Regex(@"^\s*<a name=""[^""]*""></a>\s*$", RegexOptions.IgnoreCase);
 
         /// <summary>
         /// Tables, footnotes, definition lists and abbreviations.
@@ -61,7 +64,7 @@ namespace MarkdownDeep
                 {
                     fenced = !fenced;
                 }
-                if (!fenced && BlockTagLine.IsMatch(line))
+                if (!fenced && (BlockTagLine.IsMatch(line) || AnchorLine.IsMatch(line)))
                 {
                     result.Append('\n').Append(line.Trim()).Append("\n\n");
                 }

@@ -58,15 +58,18 @@ namespace MarkdownEdit.Tests
         [Fact]
         public void GeneratePreviewAddsLineAnchorsAndCopiesImages()
         {
-            string folder = TestEnv.NewFolder();
+            string folder = Path.Combine(TestEnv.NewFolder(), "doc");
             Directory.CreateDirectory(Path.Combine(folder, "img"));
             File.WriteAllBytes(Path.Combine(folder, "img", "a.png"), new byte[] { 1, 2, 3 });
+            File.WriteAllBytes(Path.Combine(folder, "..", "up.png"), new byte[] { 1 });
 
-            string file = MarkdownGenerator.GeneratePreview(new PreviewEventArg { Content = "# T\n![x](img/a.png)", Folder = folder, Template = "none" }, true);
+            // An image outside the folder is not copied, and the images after it still are; a table keeps its form.
+            string file = MarkdownGenerator.GeneratePreview(new PreviewEventArg { Content = "# T\n![u](../up.png)\n![x](img/a.png)\n\n| a | b |\n|---|---|\n| 1 | 2 |\n\nend", Folder = folder, Template = "none" }, true);
 
             string html = File.ReadAllText(file);
             Assert.Contains("<a name=\"1\"></a>", html);
             Assert.Contains("<a name=\"2\"></a>", html);
+            Assert.Contains("<td>2</td>", html);
             Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(file), "img", "a.png")));
         }
 

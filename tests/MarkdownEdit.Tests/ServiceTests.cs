@@ -40,7 +40,7 @@ namespace MarkdownEdit.Tests
             byte[] png = { 137, 80, 78, 71, 1, 2, 3 };
             File.WriteAllBytes(Path.Combine(folder, "pic.png"), png);
 
-            var uploader = new PasteryUploader { Title = "T", UploadImgur = true };
+            var uploader = new PasteryUploader { Title = "C# & .NET notes", UploadImgur = true };
             string url = uploader.UploadAsync("# T\n![pic](pic.png \"t\")", folder);
 
             Assert.StartsWith(_server.BaseUrl, url);
@@ -48,6 +48,7 @@ namespace MarkdownEdit.Tests
             Assert.Contains("![pic](" + _server.BaseUrl + "i/p1.png \"t\")", paste);
             Assert.Equal(png, _server.Get("i/p1.png"));
             Assert.Contains("unregistered", paste);
+            Assert.Contains("title=C# & .NET notes&language=markdown", Uri.UnescapeDataString(_server.LastQuery));
         }
 
         [Fact]

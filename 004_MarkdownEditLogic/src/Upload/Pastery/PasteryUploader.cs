@@ -39,8 +39,8 @@ namespace MarkdownEditLogic.Upload.Pastery
         {
             string url = SERVICE_URL + "?" +
                          "duration=" + duration + "&" +
-                         "title=" + title + "&" +
-                         "language=" + LANG;
+                         "title=" + System.Uri.EscapeDataString(title) + "&" +
+                         "language=" + System.Uri.EscapeDataString(LANG);
 
             if (!KeyLogic.GetInstance().IsRegistered())
             {
