@@ -1,9 +1,13 @@
 // Stand-in for the outside library AvalonEdit (ICSharpCode.AvalonEdit), which is not served. It holds only
 // the types and members that the program's files call. The text model does the real work: the document's
 // text, insert, remove, get text, lines by offset and by number, offset/location conversion, selection,
-// caret, cut/copy/paste/select all, undo groups and the change events. The parts that draw (text view
-// layout, highlighting, geometry, the completion popup) are plain stand-ins that let the program's code
-// run: TextEditor is a WPF Control that shows its text in a TextBox, and nothing is highlighted.
+// caret, cut/copy/paste/select all, undo groups and the change events. TextEditor shows the text in a WPF
+// TextBox inside the TextArea and keeps both in step: the user's edits come into the document as the
+// changed range, the TextBox's caret, selection and scroll position come into the model, and what the
+// program sets shows in the TextBox. Ctrl+V and Paste pass the TextArea's Paste binding, file drags pass
+// through the TextBox, typing raises TextEntered, resting the mouse raises MouseHover, and the completion
+// window is a popup list at the caret. Drawing, highlighting and the segment geometry are plain stand-ins:
+// nothing is highlighted or drawn behind the text.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -11,10 +15,12 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Media.TextFormatting;
+using System.Windows.Threading;
 using System.Xml;
 using ICSharpCode.AvalonEdit.Document;
 using ICSharpCode.AvalonEdit.Editing;
@@ -66,43 +72,172 @@ namespace ICSharpCode.AvalonEdit
     /// </summary>
     public class TextEditor : Control
     {
-        private readonly TextBox _box = new TextBox { AcceptsReturn = true, AcceptsTab = true, VerticalScrollBarVisibility = ScrollBarVisibility.Auto };
+        private readonly DispatcherTimer _hoverTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(500) };
+        private Point _mousePosition;
+        private bool _hovering;
+        // The change that the TextBox made is coming into the document; the TextBox is not written back.
+        private bool _fromBox;
+        // The TextBox is being changed from the model; its events are not read back.
+        private bool _updatingBox;
 
         public TextEditor()
         {
             TextArea = new TextArea(new TextDocument());
+            TextBox box = TextArea.Box;
             TextArea.Document.Changed += (s, e) =>
             {
-                if (_box.Text != TextArea.Document.Text)
+                if (_fromBox)
                 {
-                    _box.Text = TextArea.Document.Text;
+                    _fromBox = false;
+                    TextArea.Select(box.SelectionStart, box.SelectionLength);
+                    TextArea.Caret.Offset = box.CaretIndex;
+                    TextArea.ReadingBox = false;
+                }
+                else
+                {
+                    _updatingBox = true;
+                    box.Select(e.Offset, e.RemovedText.Length);
+                    box.SelectedText = e.InsertedText;
+                    _updatingBox = false;
                 }
                 TextChanged?.Invoke(this, EventArgs.Empty);
+                ShowSelection();
             };
-            _box.TextChanged += (s, e) =>
+            box.TextChanged += (s, e) =>
             {
-                if (_box.Text != TextArea.Document.Text)
+                if (_updatingBox)
                 {
-                    TextArea.Document.Replace(0, TextArea.Document.TextLength, _box.Text);
+                    return;
+                }
+                // Only the changed range is replaced: the common start and end stay, and the start
+                // is kept at or before the caret, so that the caret and undo follow the edit.
+                string old = Document.Text;
+                string now = box.Text;
+                if (old == now)
+                {
+                    return;
+                }
+                int start = 0;
+                while (start < old.Length && start < now.Length && old[start] == now[start])
+                {
+                    start++;
+                }
+                start = Math.Max(0, Math.Min(start, box.CaretIndex - Math.Max(0, now.Length - old.Length)));
+                int end = 0;
+                while (end < old.Length - start && end < now.Length - start && old[old.Length - 1 - end] == now[now.Length - 1 - end])
+                {
+                    end++;
+                }
+                _fromBox = true;
+                TextArea.ReadingBox = true;
+                Document.Replace(start, old.Length - start - end, now.Substring(start, now.Length - start - end));
+            };
+            box.SelectionChanged += (s, e) =>
+            {
+                if (_updatingBox || box.Text.Length != Document.TextLength)
+                {
+                    return;
+                }
+                TextArea.ReadingBox = true;
+                TextArea.Select(box.SelectionStart, box.SelectionLength);
+                TextArea.Caret.Offset = box.CaretIndex;
+                TextArea.ReadingBox = false;
+            };
+            TextArea.Caret.PositionChanged += (s, e) => ShowSelection();
+            // The TextBox shows this control's context menu instead of its own.
+            box.SetBinding(ContextMenuProperty, new System.Windows.Data.Binding(nameof(ContextMenu)) { Source = this });
+
+            // The TextBox refuses file drags; they go on to the handlers of this control.
+            DragEventHandler fileDrag = (s, e) =>
+            {
+                if (e.Data.GetDataPresent(DataFormats.FileDrop))
+                {
+                    e.Effects = DragDropEffects.Copy;
+                    e.Handled = false;
                 }
             };
-            AddVisualChild(_box);
+            box.AddHandler(DragEnterEvent, fileDrag, true);
+            box.AddHandler(DragOverEvent, fileDrag, true);
+            box.AddHandler(DropEvent, fileDrag, true);
+
+            _hoverTimer.Tick += (s, e) =>
+            {
+                _hoverTimer.Stop();
+                _hovering = true;
+                MouseHover?.Invoke(this, new MouseEventArgs(Mouse.PrimaryDevice, Environment.TickCount));
+            };
+            AddHandler(MouseMoveEvent, new MouseEventHandler((s, e) =>
+            {
+                var position = e.GetPosition(this);
+                if (position != _mousePosition)
+                {
+                    _mousePosition = position;
+                    StopHover(e);
+                    _hoverTimer.Start();
+                }
+            }), true);
+            MouseLeave += (s, e) => StopHover(e);
+
+            AddVisualChild(TextArea);
         }
 
         protected override int VisualChildrenCount => 1;
 
-        protected override Visual GetVisualChild(int index) => _box;
+        protected override Visual GetVisualChild(int index) => TextArea;
 
         protected override Size MeasureOverride(Size constraint)
         {
-            _box.Measure(constraint);
-            return _box.DesiredSize;
+            TextArea.Measure(constraint);
+            return TextArea.DesiredSize;
         }
 
         protected override Size ArrangeOverride(Size arrangeBounds)
         {
-            _box.Arrange(new Rect(arrangeBounds));
+            TextArea.Arrange(new Rect(arrangeBounds));
             return arrangeBounds;
+        }
+
+        /// <summary>
+        /// Focus given to the editor goes on to its text.
+        /// </summary>
+        protected override void OnGotKeyboardFocus(KeyboardFocusChangedEventArgs e)
+        {
+            base.OnGotKeyboardFocus(e);
+            if (e.NewFocus == this)
+            {
+                TextArea.Box.Focus();
+            }
+        }
+
+        private void StopHover(MouseEventArgs e)
+        {
+            _hoverTimer.Stop();
+            if (_hovering)
+            {
+                _hovering = false;
+                MouseHoverStopped?.Invoke(this, e);
+            }
+        }
+
+        /// <summary>
+        /// Shows the model's caret and selection in the TextBox, once the TextBox holds the same text.
+        /// </summary>
+        private void ShowSelection()
+        {
+            if (TextArea.ReadingBox || TextArea.Box.Text.Length != Document.TextLength)
+            {
+                return;
+            }
+            _updatingBox = true;
+            if (SelectionLength > 0)
+            {
+                TextArea.Box.Select(SelectionStart, SelectionLength);
+            }
+            else
+            {
+                TextArea.Box.Select(CaretOffset, 0);
+            }
+            _updatingBox = false;
         }
 
         public event EventHandler TextChanged;
@@ -130,7 +265,7 @@ namespace ICSharpCode.AvalonEdit
             set
             {
                 Document.Text = value ?? "";
-                CaretOffset = 0;
+                TextArea.Select(0, 0);
             }
         }
 
@@ -143,13 +278,13 @@ namespace ICSharpCode.AvalonEdit
         public int SelectionStart
         {
             get { return TextArea.SelectionStart; }
-            set { Select(value, SelectionLength); }
+            set { TextArea.Select(value, SelectionLength); }
         }
 
         public int SelectionLength
         {
             get { return TextArea.SelectionLength; }
-            set { Select(SelectionStart, value); }
+            set { TextArea.Select(SelectionStart, value); }
         }
 
         /// <summary>
@@ -162,23 +297,13 @@ namespace ICSharpCode.AvalonEdit
             {
                 int start = SelectionStart;
                 Document.Replace(start, SelectionLength, value ?? "");
-                Select(start, (value ?? "").Length);
-                CaretOffset = start + (value ?? "").Length;
+                TextArea.Select(start, (value ?? "").Length);
             }
-        }
-
-        private void Select(int start, int length)
-        {
-            start = Math.Max(0, Math.Min(start, Document.TextLength));
-            length = Math.Max(0, Math.Min(length, Document.TextLength - start));
-            TextArea.SelectionStart = start;
-            TextArea.SelectionLength = length;
-            CaretOffset = start + length;
         }
 
         public void SelectAll()
         {
-            Select(0, Document.TextLength);
+            TextArea.Select(0, Document.TextLength);
         }
 
         public void Copy()
@@ -195,21 +320,28 @@ namespace ICSharpCode.AvalonEdit
             SelectedText = "";
         }
 
+        /// <summary>
+        /// Runs the TextArea's Paste command, so its bindings see the paste first.
+        /// </summary>
         public void Paste()
         {
-            if (Clipboard.ContainsText())
+            if (ApplicationCommands.Paste.CanExecute(null, TextArea))
             {
-                SelectedText = Clipboard.GetText();
-                Select(CaretOffset, 0);
+                ApplicationCommands.Paste.Execute(null, TextArea);
             }
         }
 
         public void ScrollToLine(int line)
         {
+            if (TextArea.Box.LineCount > 0)
+            {
+                TextArea.Box.ScrollToLine(Math.Max(0, Math.Min(line - 1, TextArea.Box.LineCount - 1)));
+            }
         }
 
         public void ScrollToVerticalOffset(double offset)
         {
+            TextArea.Box.ScrollToVerticalOffset(offset);
         }
 
         /// <summary>
@@ -217,7 +349,7 @@ namespace ICSharpCode.AvalonEdit
         /// </summary>
         public TextViewPosition? GetPositionFromPoint(Point point)
         {
-            int index = _box.GetCharacterIndexFromPoint(point, true);
+            int index = TextArea.Box.GetCharacterIndexFromPoint(TranslatePoint(point, TextArea.Box), false);
             if (index < 0)
             {
                 return null;
@@ -387,6 +519,10 @@ namespace ICSharpCode.AvalonEdit.Document
             if (offset < 0 || length < 0 || offset + length > _text.Length)
             {
                 throw new ArgumentOutOfRangeException(nameof(offset));
+            }
+            if (length == 0 && string.IsNullOrEmpty(text))
+            {
+                return;
             }
             string removed = _text.ToString(offset, length);
             _text.Remove(offset, length);
@@ -606,28 +742,51 @@ namespace ICSharpCode.AvalonEdit.Editing
     }
 
     /// <summary>
-    /// The editing area: document, caret, selection and text view.
+    /// The editing area: document, caret, selection and text view. It holds the TextBox that shows the
+    /// text, so the TextBox's commands pass its command bindings.
     /// </summary>
-    public class TextArea : Control
+    public class TextArea : ContentControl
     {
+        private int _selectionStart;
+        private int _selectionLength;
+
         public TextArea(TextDocument document)
         {
             Document = document;
             Caret = new Caret(this);
-            TextView = new TextView(document);
+            Box = new TextBox { AcceptsReturn = true, AcceptsTab = true, VerticalScrollBarVisibility = ScrollBarVisibility.Auto };
+            Content = Box;
+            Focusable = false;
+            TextView = new TextView(document, Box);
             document.Changed += (s, e) =>
             {
+                // A caret at or after the change moves with it; text inserted at the caret goes before it.
                 int caret = Caret.Offset;
-                if (caret > e.Offset)
+                if (caret >= e.Offset)
                 {
                     Caret.Offset = caret < e.Offset + e.RemovedText.Length ? e.Offset + e.InsertedText.Length : caret - e.RemovedText.Length + e.InsertedText.Length;
                 }
-                SelectionStart = Math.Min(SelectionStart, document.TextLength);
-                SelectionLength = Math.Min(SelectionLength, document.TextLength - SelectionStart);
+                _selectionStart = Math.Min(_selectionStart, document.TextLength);
+                _selectionLength = Math.Min(_selectionLength, document.TextLength - _selectionStart);
             };
+            Box.AddHandler(TextCompositionManager.TextInputEvent, new TextCompositionEventHandler((s, e) => TextEntered?.Invoke(this, e)), true);
             CommandBindings.Add(new CommandBinding(AvalonEditCommands.IndentSelection));
+            CommandBindings.Add(new CommandBinding(ApplicationCommands.Paste, (s, e) =>
+            {
+                int start = SelectionStart;
+                string text = Clipboard.GetText();
+                Document.Replace(start, SelectionLength, text);
+                Select(start + text.Length, 0);
+            }, (s, e) =>
+            {
+                e.CanExecute = Clipboard.ContainsText();
+                e.Handled = true;
+            }));
         }
 
+        /// <summary>
+        /// Raised with the text that the user typed, after it is in the document.
+        /// </summary>
         public event TextCompositionEventHandler TextEntered;
 
         public TextDocument Document { get; }
@@ -636,9 +795,29 @@ namespace ICSharpCode.AvalonEdit.Editing
 
         public TextView TextView { get; }
 
-        internal int SelectionStart { get; set; }
+        internal TextBox Box { get; }
 
-        internal int SelectionLength { get; set; }
+        /// <summary>
+        /// The TextBox's caret and selection are being read into the model, so they are not written back.
+        /// </summary>
+        internal bool ReadingBox { get; set; }
+
+        /// <summary>
+        /// The start of the selection; the caret when nothing is selected.
+        /// </summary>
+        internal int SelectionStart => _selectionLength > 0 ? _selectionStart : Caret.Offset;
+
+        internal int SelectionLength => _selectionLength;
+
+        /// <summary>
+        /// Selects the range and puts the caret at its end.
+        /// </summary>
+        internal void Select(int start, int length)
+        {
+            _selectionStart = Math.Max(0, Math.Min(start, Document.TextLength));
+            _selectionLength = Math.Max(0, Math.Min(length, Document.TextLength - _selectionStart));
+            Caret.Offset = _selectionStart + _selectionLength;
+        }
     }
 }
 
@@ -666,16 +845,20 @@ namespace ICSharpCode.AvalonEdit.Rendering
     }
 
     /// <summary>
-    /// The view of the document. Plain stand-in: every line is DefaultLineHeight high, nothing is laid out.
+    /// The view of the document in the TextArea's TextBox: its scroll position, line height and the lines
+    /// in view. Plain stand-in for the rest: background renderers are kept but never drawn.
     /// </summary>
     public class TextView
     {
         private readonly TextDocument _document;
+        private readonly TextBox _box;
         private Vector _scrollOffset;
 
-        public TextView(TextDocument document)
+        internal TextView(TextDocument document, TextBox box)
         {
             _document = document;
+            _box = box;
+            box.AddHandler(ScrollViewer.ScrollChangedEvent, new ScrollChangedEventHandler((s, e) => ScrollOffset = new Vector(box.HorizontalOffset, box.VerticalOffset)));
         }
 
         public event EventHandler ScrollOffsetChanged;
@@ -683,21 +866,39 @@ namespace ICSharpCode.AvalonEdit.Rendering
         public IList<IBackgroundRenderer> BackgroundRenderers { get; } = new List<IBackgroundRenderer>();
 
         /// <summary>
-        /// The lines laid out on screen; the stand-in lays out none.
+        /// One line for each document line in view.
         /// </summary>
-        public ReadOnlyCollection<VisualLine> VisualLines { get; } = new ReadOnlyCollection<VisualLine>(new List<VisualLine>());
+        public ReadOnlyCollection<VisualLine> VisualLines
+        {
+            get
+            {
+                var lines = new List<VisualLine>();
+                int last = Math.Min(_box.GetLastVisibleLineIndex(), _document.LineCount - 1);
+                for (int i = Math.Max(0, _box.GetFirstVisibleLineIndex()); i <= last; i++)
+                {
+                    lines.Add(new VisualLine(_document.GetLineByNumber(i + 1)));
+                }
+                return lines.AsReadOnly();
+            }
+        }
 
-        public double DefaultLineHeight { get; set; } = 16;
+        public double DefaultLineHeight => _box.FontFamily.LineSpacing * _box.FontSize;
 
         public TextDocument Document => _document;
 
+        /// <summary>
+        /// The TextBox's scroll position; ScrollOffsetChanged is raised when it changes.
+        /// </summary>
         public Vector ScrollOffset
         {
             get { return _scrollOffset; }
-            set
+            private set
             {
-                _scrollOffset = value;
-                ScrollOffsetChanged?.Invoke(this, EventArgs.Empty);
+                if (_scrollOffset != value)
+                {
+                    _scrollOffset = value;
+                    ScrollOffsetChanged?.Invoke(this, EventArgs.Empty);
+                }
             }
         }
 
@@ -903,7 +1104,7 @@ namespace ICSharpCode.AvalonEdit.CodeCompletion
     {
         public CompletionList()
         {
-            ListBox = new ListBox { ItemsSource = (ObservableCollection<ICompletionData>)CompletionData };
+            ListBox = new ListBox { ItemsSource = (ObservableCollection<ICompletionData>)CompletionData, DisplayMemberPath = "Content", MaxHeight = 200 };
         }
 
         public IList<ICompletionData> CompletionData { get; } = new ObservableCollection<ICompletionData>();
@@ -914,16 +1115,36 @@ namespace ICSharpCode.AvalonEdit.CodeCompletion
         public ListBox ListBox { get; }
 
         public ControlTemplate EmptyTemplate { get; set; }
+
+        /// <summary>
+        /// Keeps the entries that start with the text, and chooses the first when none is chosen.
+        /// </summary>
+        internal void Filter(string text)
+        {
+            ListBox.Items.Filter = item => ((ICompletionData)item).Text.StartsWith(text, StringComparison.OrdinalIgnoreCase);
+            if (ListBox.SelectedIndex < 0 && ListBox.Items.Count > 0)
+            {
+                ListBox.SelectedIndex = 0;
+            }
+        }
     }
 
     /// <summary>
-    /// The completion popup. Plain stand-in: Show opens nothing.
+    /// The completion popup: a list at the caret of the entries that start with what was typed since
+    /// StartOffset. Up and Down choose, Enter or a double-click completes, Escape or losing focus closes.
+    /// One window is shown at a time.
     /// </summary>
     public class CompletionWindow
     {
+        private static CompletionWindow _shown;
+        private readonly TextArea _textArea;
+        private readonly Popup _popup = new Popup { Placement = PlacementMode.Bottom, StaysOpen = true };
+
         public CompletionWindow(TextArea textArea)
         {
+            _textArea = textArea;
             StartOffset = textArea.Caret.Offset;
+            CompletionList.ListBox.MouseDoubleClick += (s, e) => Complete(e);
         }
 
         public event EventHandler Closed;
@@ -934,11 +1155,88 @@ namespace ICSharpCode.AvalonEdit.CodeCompletion
 
         public void Show()
         {
+            _shown?.Close();
+            _shown = this;
+            _popup.PlacementTarget = _textArea.Box;
+            _popup.PlacementRectangle = _textArea.Box.GetRectFromCharacterIndex(_textArea.Caret.Offset);
+            _popup.Child = CompletionList.ListBox;
+            _textArea.Caret.PositionChanged += OnCaretMoved;
+            _textArea.Box.PreviewKeyDown += OnKeyDown;
+            _textArea.Box.LostKeyboardFocus += OnLostFocus;
+            CompletionList.ListBox.LostKeyboardFocus += OnLostFocus;
+            _popup.IsOpen = true;
+            OnCaretMoved(this, EventArgs.Empty);
         }
 
         public void Close()
         {
+            if (_shown != this)
+            {
+                return;
+            }
+            _shown = null;
+            _textArea.Caret.PositionChanged -= OnCaretMoved;
+            _textArea.Box.PreviewKeyDown -= OnKeyDown;
+            _textArea.Box.LostKeyboardFocus -= OnLostFocus;
+            CompletionList.ListBox.LostKeyboardFocus -= OnLostFocus;
+            _popup.IsOpen = false;
             Closed?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void OnCaretMoved(object sender, EventArgs e)
+        {
+            int caret = _textArea.Caret.Offset;
+            if (StartOffset < 0 || caret < StartOffset)
+            {
+                Close();
+                return;
+            }
+            CompletionList.Filter(_textArea.Document.GetText(StartOffset, caret - StartOffset));
+        }
+
+        private void OnKeyDown(object sender, KeyEventArgs e)
+        {
+            var list = CompletionList.ListBox;
+            if (e.Key == Key.Down || e.Key == Key.Up)
+            {
+                list.SelectedIndex = Math.Max(0, Math.Min(list.Items.Count - 1, list.SelectedIndex + (e.Key == Key.Down ? 1 : -1)));
+                list.ScrollIntoView(list.SelectedItem);
+                e.Handled = true;
+            }
+            else if (e.Key == Key.Escape || (e.Key == Key.Enter && list.SelectedItem == null))
+            {
+                Close();
+                e.Handled = e.Key == Key.Escape;
+            }
+            else if (e.Key == Key.Enter)
+            {
+                Complete(e);
+                e.Handled = true;
+            }
+        }
+
+        private void OnLostFocus(object sender, KeyboardFocusChangedEventArgs e)
+        {
+            var list = CompletionList.ListBox;
+            var focus = e.NewFocus as Visual;
+            if (focus != _textArea.Box && (focus == null || !(focus == list || list.IsAncestorOf(focus))))
+            {
+                Close();
+            }
+        }
+
+        /// <summary>
+        /// The chosen entry replaces the text from StartOffset to the caret.
+        /// </summary>
+        private void Complete(EventArgs e)
+        {
+            var data = CompletionList.ListBox.SelectedItem as ICompletionData;
+            if (data != null)
+            {
+                data.Complete(_textArea, new TextSegment { StartOffset = StartOffset, EndOffset = _textArea.Caret.Offset }, e);
+            }
+            Close();
+            _textArea.Box.Focus();
         }
     }
 }
