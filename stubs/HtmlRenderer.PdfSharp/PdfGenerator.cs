@@ -84,10 +84,14 @@ namespace TheArtOfDev.HtmlRenderer.PdfSharp
                 }
                 else
                 {
-                    string own = string.Join(" ", child.ChildNodes.Where(c => !Blocks.Contains(c.Name) && c.Name != "ul" && c.Name != "ol").Select(c => Text(c)).Where(t => t.Length > 0));
-                    if (name == "li" && own.Length > 0)
+                    if (name == "li")
                     {
-                        writer.DrawText("• " + own, 10, false);
+                        // The item's own text, without its nested lists; an item of blocks alone draws no bullet.
+                        string own = string.Join(" ", child.ChildNodes.Where(c => !Blocks.Contains(c.Name) && c.Name != "ul" && c.Name != "ol").Select(c => Text(c)).Where(t => t.Length > 0));
+                        if (own.Length > 0)
+                        {
+                            writer.DrawText("• " + own, 10, false);
+                        }
                     }
                     Walk(child, writer, false);
                 }
