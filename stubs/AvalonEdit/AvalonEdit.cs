@@ -89,9 +89,7 @@ namespace ICSharpCode.AvalonEdit
                 if (_fromBox)
                 {
                     _fromBox = false;
-                    TextArea.Select(box.SelectionStart, box.SelectionLength);
-                    TextArea.Caret.Offset = box.CaretIndex;
-                    TextArea.ReadingBox = false;
+                    ReadSelection();
                 }
                 else
                 {
@@ -139,9 +137,7 @@ namespace ICSharpCode.AvalonEdit
                     return;
                 }
                 TextArea.ReadingBox = true;
-                TextArea.Select(box.SelectionStart, box.SelectionLength);
-                TextArea.Caret.Offset = box.CaretIndex;
-                TextArea.ReadingBox = false;
+                ReadSelection();
             };
             TextArea.Caret.PositionChanged += (s, e) => ShowSelection();
             // The TextBox shows this control's context menu instead of its own.
@@ -217,6 +213,16 @@ namespace ICSharpCode.AvalonEdit
                 _hovering = false;
                 MouseHoverStopped?.Invoke(this, e);
             }
+        }
+
+        /// <summary>
+        /// Takes the TextBox's selection and caret into the model, then lets the model be shown again.
+        /// </summary>
+        private void ReadSelection()
+        {
+            TextArea.Select(TextArea.Box.SelectionStart, TextArea.Box.SelectionLength);
+            TextArea.Caret.Offset = TextArea.Box.CaretIndex;
+            TextArea.ReadingBox = false;
         }
 
         /// <summary>
