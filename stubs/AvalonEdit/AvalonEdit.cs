@@ -6,8 +6,9 @@
 // changed range, the TextBox's caret, selection and scroll position come into the model, and what the
 // program sets shows in the TextBox. Ctrl+V and Paste pass the TextArea's Paste binding, file drags pass
 // through the TextBox, typing raises TextEntered, resting the mouse raises MouseHover, and the completion
-// window is a popup list at the caret. Drawing, highlighting and the segment geometry are plain stand-ins:
-// nothing is highlighted or drawn behind the text.
+// window is a popup list at the caret. Ctrl+Z undoes the document's changes; the TextBox keeps no undo.
+// The TextView behind the clear TextBox draws the background renderers, with rectangles from the
+// TextBox's character positions. Syntax highlighting is a plain stand-in: nothing is coloured.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -98,9 +99,9 @@ namespace ICSharpCode.AvalonEdit
                     box.SelectedText = e.InsertedText;
                     _updatingBox = false;
                 }
-                TextChanged?.Invoke(this, EventArgs.Empty);
                 ShowSelection();
             };
+            TextArea.Document.TextChanged += (s, e) => TextChanged?.Invoke(this, EventArgs.Empty);
             box.TextChanged += (s, e) =>
             {
                 if (_updatingBox)
@@ -140,6 +141,7 @@ namespace ICSharpCode.AvalonEdit
                 ReadSelection();
             };
             TextArea.Caret.PositionChanged += (s, e) => ShowSelection();
+            TextArea.SelectionChanged += (s, e) => ShowSelection();
             // The TextBox shows this control's context menu instead of its own.
             box.SetBinding(ContextMenuProperty, new System.Windows.Data.Binding(nameof(ContextMenu)) { Source = this });
 
@@ -459,6 +461,9 @@ namespace ICSharpCode.AvalonEdit.Document
     {
         private readonly StringBuilder _text = new StringBuilder();
         private List<DocumentLine> _lines;
+        private int _updates;
+        private bool _changed;
+        private bool _raising;
 
         public TextDocument()
         {
@@ -466,6 +471,12 @@ namespace ICSharpCode.AvalonEdit.Document
         }
 
         public event EventHandler<DocumentChangeEventArgs> Changed;
+
+        /// <summary>
+        /// Raised after a change once the updates have ended, and never inside itself: a change made
+        /// while its handlers run raises it once more after they return.
+        /// </summary>
+        internal event EventHandler TextChanged;
 
         public UndoStack UndoStack { get; }
 
@@ -537,6 +548,29 @@ namespace ICSharpCode.AvalonEdit.Document
             var change = new DocumentChangeEventArgs(offset, removed, text ?? "");
             UndoStack.Push(change);
             Changed?.Invoke(this, change);
+            _changed = true;
+            RaiseTextChanged();
+        }
+
+        private void RaiseTextChanged()
+        {
+            if (_updates > 0 || _raising)
+            {
+                return;
+            }
+            _raising = true;
+            try
+            {
+                while (_changed)
+                {
+                    _changed = false;
+                    TextChanged?.Invoke(this, EventArgs.Empty);
+                }
+            }
+            finally
+            {
+                _raising = false;
+            }
         }
 
         public string GetText(int offset, int length)
@@ -571,16 +605,19 @@ namespace ICSharpCode.AvalonEdit.Document
         }
 
         /// <summary>
-        /// Changes until EndUpdate are undone together.
+        /// Changes until EndUpdate are undone together and raise TextChanged once, at EndUpdate.
         /// </summary>
         public void BeginUpdate()
         {
+            _updates++;
             UndoStack.StartUndoGroup();
         }
 
         public void EndUpdate()
         {
             UndoStack.EndUndoGroup();
+            _updates--;
+            RaiseTextChanged();
         }
     }
 
@@ -642,6 +679,9 @@ namespace ICSharpCode.AvalonEdit.Document
             _group = null;
         }
 
+        /// <summary>
+        /// Takes back the last group as one update, so TextChanged is raised once.
+        /// </summary>
         public void Undo()
         {
             if (_undo.Count == 0)
@@ -650,12 +690,14 @@ namespace ICSharpCode.AvalonEdit.Document
             }
             var group = _undo[_undo.Count - 1];
             _undo.RemoveAt(_undo.Count - 1);
+            _document.BeginUpdate();
             _replaying = true;
             for (int i = group.Count - 1; i >= 0; i--)
             {
                 _document.Replace(group[i].Offset, group[i].InsertedText.Length, group[i].RemovedText);
             }
             _replaying = false;
+            _document.EndUpdate();
         }
 
         internal void Push(DocumentChangeEventArgs change)
@@ -760,20 +802,21 @@ namespace ICSharpCode.AvalonEdit.Editing
         {
             Document = document;
             Caret = new Caret(this);
-            Box = new TextBox { AcceptsReturn = true, AcceptsTab = true, VerticalScrollBarVisibility = ScrollBarVisibility.Auto };
-            Content = Box;
-            Focusable = false;
+            // The TextBox's background is clear, so the TextView's drawing behind it shows. Its own undo is
+            // off: Ctrl+Z undoes the document's changes.
+            Box = new TextBox { AcceptsReturn = true, AcceptsTab = true, VerticalScrollBarVisibility = ScrollBarVisibility.Auto, Background = Brushes.Transparent, IsUndoEnabled = false };
+            Box.CommandBindings.Add(new CommandBinding(ApplicationCommands.Undo, (s, e) => Document.UndoStack.Undo()));
             TextView = new TextView(document, Box);
+            Content = new Grid { Children = { TextView, Box } };
+            Focusable = false;
             document.Changed += (s, e) =>
             {
-                // A caret at or after the change moves with it; text inserted at the caret goes before it.
-                int caret = Caret.Offset;
-                if (caret >= e.Offset)
-                {
-                    Caret.Offset = caret < e.Offset + e.RemovedText.Length ? e.Offset + e.InsertedText.Length : caret - e.RemovedText.Length + e.InsertedText.Length;
-                }
-                _selectionStart = Math.Min(_selectionStart, document.TextLength);
-                _selectionLength = Math.Min(_selectionLength, document.TextLength - _selectionStart);
+                // The caret and the selection's ends move with the change: a point at or after it
+                // moves after the inserted text.
+                int end = MovePoint(_selectionStart + _selectionLength, e);
+                _selectionStart = MovePoint(_selectionStart, e);
+                _selectionLength = end - _selectionStart;
+                Caret.Offset = MovePoint(Caret.Offset, e);
             };
             Box.AddHandler(TextCompositionManager.TextInputEvent, new TextCompositionEventHandler((s, e) => TextEntered?.Invoke(this, e)), true);
             CommandBindings.Add(new CommandBinding(AvalonEditCommands.IndentSelection));
@@ -794,6 +837,11 @@ namespace ICSharpCode.AvalonEdit.Editing
         /// Raised with the text that the user typed, after it is in the document.
         /// </summary>
         public event TextCompositionEventHandler TextEntered;
+
+        /// <summary>
+        /// Raised when Select is called, even if the caret stays where it was.
+        /// </summary>
+        internal event EventHandler SelectionChanged;
 
         public TextDocument Document { get; }
 
@@ -823,6 +871,16 @@ namespace ICSharpCode.AvalonEdit.Editing
             _selectionStart = Math.Max(0, Math.Min(start, Document.TextLength));
             _selectionLength = Math.Max(0, Math.Min(length, Document.TextLength - _selectionStart));
             Caret.Offset = _selectionStart + _selectionLength;
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        private static int MovePoint(int offset, DocumentChangeEventArgs e)
+        {
+            if (offset < e.Offset)
+            {
+                return offset;
+            }
+            return offset < e.Offset + e.RemovedText.Length ? e.Offset + e.InsertedText.Length : offset - e.RemovedText.Length + e.InsertedText.Length;
         }
     }
 }
@@ -852,9 +910,10 @@ namespace ICSharpCode.AvalonEdit.Rendering
 
     /// <summary>
     /// The view of the document in the TextArea's TextBox: its scroll position, line height and the lines
-    /// in view. Plain stand-in for the rest: background renderers are kept but never drawn.
+    /// in view. It lies behind the TextBox, in the same place, and draws the background and the
+    /// background renderers there, again when a layer is invalidated, on scrolling and on text changes.
     /// </summary>
-    public class TextView
+    public class TextView : FrameworkElement
     {
         private readonly TextDocument _document;
         private readonly TextBox _box;
@@ -864,7 +923,9 @@ namespace ICSharpCode.AvalonEdit.Rendering
         {
             _document = document;
             _box = box;
+            ClipToBounds = true;
             box.AddHandler(ScrollViewer.ScrollChangedEvent, new ScrollChangedEventHandler((s, e) => ScrollOffset = new Vector(box.HorizontalOffset, box.VerticalOffset)));
+            document.Changed += (s, e) => Redraw();
         }
 
         public event EventHandler ScrollOffsetChanged;
@@ -903,6 +964,7 @@ namespace ICSharpCode.AvalonEdit.Rendering
                 if (_scrollOffset != value)
                 {
                     _scrollOffset = value;
+                    Redraw();
                     ScrollOffsetChanged?.Invoke(this, EventArgs.Empty);
                 }
             }
@@ -916,25 +978,88 @@ namespace ICSharpCode.AvalonEdit.Rendering
 
         public void InvalidateLayer(KnownLayer layer)
         {
+            Redraw();
+        }
+
+        /// <summary>
+        /// Draws again once the TextBox's layout is done, since the drawing reads its character positions.
+        /// </summary>
+        private void Redraw()
+        {
+            Dispatcher.BeginInvoke(DispatcherPriority.Loaded, new Action(InvalidateVisual));
+        }
+
+        /// <summary>
+        /// The rectangle of the text from start to end of one line, in this view's coordinates; empty
+        /// when the TextBox has no layout for it.
+        /// </summary>
+        internal Rect GetRect(int start, int end)
+        {
+            Rect rect = _box.GetRectFromCharacterIndex(start);
+            Rect last = _box.GetRectFromCharacterIndex(end);
+            if (rect.IsEmpty || last.IsEmpty)
+            {
+                return Rect.Empty;
+            }
+            rect.Union(last);
+            return _box.TransformToVisual(this).TransformBounds(rect);
+        }
+
+        protected override void OnRender(DrawingContext drawingContext)
+        {
+            drawingContext.DrawRectangle(SystemColors.WindowBrush, null, new Rect(RenderSize));
+            foreach (var renderer in BackgroundRenderers)
+            {
+                renderer.Draw(this, drawingContext);
+            }
         }
     }
 
     /// <summary>
-    /// Builds the geometry of text segments. Plain stand-in: the geometry is empty.
+    /// Builds the geometry of text segments: a rectangle for each line in view that a segment covers.
     /// </summary>
     public class BackgroundGeometryBuilder
     {
+        private readonly List<Rect> _rects = new List<Rect>();
+
         public bool AlignToMiddleOfPixels { get; set; }
 
         public double CornerRadius { get; set; }
 
         public void AddSegment(TextView textView, ISegment segment)
         {
+            foreach (var visualLine in textView.VisualLines)
+            {
+                var line = visualLine.FirstDocumentLine;
+                int start = Math.Max(segment.Offset, line.Offset);
+                int end = Math.Min(segment.EndOffset, line.EndOffset);
+                Rect rect = start < end ? textView.GetRect(start, end) : Rect.Empty;
+                if (!rect.IsEmpty)
+                {
+                    if (AlignToMiddleOfPixels)
+                    {
+                        rect = new Rect(Math.Round(rect.X) + 0.5, Math.Round(rect.Y) + 0.5, Math.Round(rect.Width), Math.Round(rect.Height));
+                    }
+                    _rects.Add(rect);
+                }
+            }
         }
 
+        /// <summary>
+        /// The rectangles with rounded corners; null when no segment gave one.
+        /// </summary>
         public Geometry CreateGeometry()
         {
-            return Geometry.Empty;
+            if (_rects.Count == 0)
+            {
+                return null;
+            }
+            var geometry = new GeometryGroup();
+            foreach (var rect in _rects)
+            {
+                geometry.Children.Add(new RectangleGeometry(rect, CornerRadius, CornerRadius));
+            }
+            return geometry;
         }
     }
 
@@ -1137,12 +1262,11 @@ namespace ICSharpCode.AvalonEdit.CodeCompletion
 
     /// <summary>
     /// The completion popup: a list at the caret of the entries that start with what was typed since
-    /// StartOffset. Up and Down choose, Enter or a double-click completes, Escape or losing focus closes.
-    /// One window is shown at a time.
+    /// StartOffset. Up and Down choose, Enter or a double-click closes it and completes, Escape or losing
+    /// focus closes.
     /// </summary>
     public class CompletionWindow
     {
-        private static CompletionWindow _shown;
         private readonly TextArea _textArea;
         private readonly Popup _popup = new Popup { Placement = PlacementMode.Bottom, StaysOpen = true };
 
@@ -1161,8 +1285,6 @@ namespace ICSharpCode.AvalonEdit.CodeCompletion
 
         public void Show()
         {
-            _shown?.Close();
-            _shown = this;
             _popup.PlacementTarget = _textArea.Box;
             _popup.PlacementRectangle = _textArea.Box.GetRectFromCharacterIndex(_textArea.Caret.Offset);
             _popup.Child = CompletionList.ListBox;
@@ -1176,11 +1298,10 @@ namespace ICSharpCode.AvalonEdit.CodeCompletion
 
         public void Close()
         {
-            if (_shown != this)
+            if (!_popup.IsOpen)
             {
                 return;
             }
-            _shown = null;
             _textArea.Caret.PositionChanged -= OnCaretMoved;
             _textArea.Box.PreviewKeyDown -= OnKeyDown;
             _textArea.Box.LostKeyboardFocus -= OnLostFocus;
@@ -1232,16 +1353,14 @@ namespace ICSharpCode.AvalonEdit.CodeCompletion
         }
 
         /// <summary>
-        /// The chosen entry replaces the text from StartOffset to the caret.
+        /// Closes the window, then the chosen entry replaces the text from StartOffset to the caret.
         /// </summary>
         private void Complete(EventArgs e)
         {
             var data = CompletionList.ListBox.SelectedItem as ICompletionData;
-            if (data != null)
-            {
-                data.Complete(_textArea, new TextSegment { StartOffset = StartOffset, EndOffset = _textArea.Caret.Offset }, e);
-            }
+            var segment = new TextSegment { StartOffset = StartOffset, EndOffset = _textArea.Caret.Offset };
             Close();
+            data?.Complete(_textArea, segment, e);
             _textArea.Box.Focus();
         }
     }

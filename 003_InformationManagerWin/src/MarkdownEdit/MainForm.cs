@@ -705,7 +705,7 @@ namespace MarkdownEdit
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void toolButtonMacro_Click(object sender, EventArgs e)
+        internal void toolButtonMacro_Click(object sender, EventArgs e)
         {
             var dlg = new MacroDialog(MacroDialog.MODE.EDITOR);
             if (dlg.ShowDialog() == DialogResult.OK)

@@ -105,12 +105,9 @@ namespace InformationManagerWin.controls.EditorCommands
         {
         }
 
-        /// <summary>
-        /// Does nothing when run.
-        /// </summary>
         public override void Execute( object parameter )
         {
-            
+            _control.ButtonInsertPic_Click( null, null );
         }
     }
 
@@ -150,12 +147,9 @@ namespace InformationManagerWin.controls.EditorCommands
         {
         }
 
-        /// <summary>
-        /// Does nothing when run.
-        /// </summary>
         public override void Execute( object parameter )
         {
-        
+            _control.toolButtonMacro_Click( null, null );
         }
     }
 
@@ -171,12 +165,9 @@ namespace InformationManagerWin.controls.EditorCommands
 
     public class PreviewCommand : AEditorCommand
     {
-        /// <summary>
-        /// Does nothing when run.
-        /// </summary>
         public override void Execute( object parameter )
         {
-           
+            _control.ButtonPreview_Click( null, null );
         }
 
         public PreviewCommand( MainForm control ) : base(control)
