@@ -179,7 +179,7 @@ namespace FTP.UI
                 usrCntrFTPSettings.CheckboxEncryption.Checked = _ftpSetting.SSLTLSEncryption;
                 usrCntrFTPSettings.CheckboxSFTP.Checked = _ftpSetting.SFTP;
                 usrCntrFTPSettings.CheckboxPassword.Checked = _ftpSetting.HidePasswort;
-                usrCntrFTPSettings.ComboboxNumThreads.SelectedText = _ftpSetting.NumThreads.ToString();
+                usrCntrFTPSettings.ComboboxNumThreads.SelectedItem = _ftpSetting.NumThreads.ToString();
             }
             else
             {

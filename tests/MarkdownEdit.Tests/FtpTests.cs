@@ -105,6 +105,11 @@ namespace MarkdownEdit.Tests
                     Assert.NotEqual(profiles[0].UniqueID, profiles[1].UniqueID);
                     var tree = Ui.Field<TreeView>(form, "treeViewProfiles");
                     Assert.Equal(2, tree.Nodes[0].Nodes.Count);
+
+                    form.Show();
+                    profiles[1].NumThreads = 4;
+                    tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                    Assert.Equal("4", Ui.Field<UsrCntrFTPSettings>(form, "usrCntrFTPSettings").ComboboxNumThreads.SelectedItem);
                 }
             });
         }

@@ -131,6 +131,11 @@ namespace MarkdownEdit.Tests
             Assert.Contains("Receiver Inc", text);
             Assert.Contains("Offer", text);
             Assert.Contains("Thank you for your order.", text);
+
+            // Under a culture with a decimal comma the positions are the same.
+            string german = Path.Combine(TestEnv.NewFolder(), "letter.pdf");
+            TestEnv.InGerman(() => CreateAndIgnoreViewer(letter, german));
+            Assert.Equal(text, TestEnv.PdfText(german));
         }
 
         private static Invoice NewInvoice(int articles)
@@ -162,6 +167,13 @@ namespace MarkdownEdit.Tests
             CreateAndIgnoreViewer(NewInvoice(80), longFile);
             Assert.True(PdfSharp.Pdf.IO.PdfReader.Open(longFile, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount > 1);
             Assert.Contains("Item80", TestEnv.PdfText(longFile));
+
+            // Without a table the totals still go where it would be.
+            var plain = NewInvoice(0);
+            plain.ArticleColumns.Clear();
+            string plainFile = Path.Combine(TestEnv.NewFolder(), "plain.pdf");
+            CreateAndIgnoreViewer(plain, plainFile);
+            Assert.Contains("7.14", TestEnv.PdfText(plainFile));
         }
 
         [Fact]

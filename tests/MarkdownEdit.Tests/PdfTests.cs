@@ -29,8 +29,10 @@ namespace MarkdownEdit.Tests
             doc.Header.TextLeft = "[title]";
             doc.Footer.TextRight = "Page [page] of [pages]";
             doc.WatermarkShareware = "SHAREWARE";
+            doc.LeftBorderOptions.Text = "Draft";
             string file = Path.Combine(folder, "out.pdf");
-            doc.CreatePDFFile(file);
+            // Under a culture with a decimal comma: the left border text sits at half of the 25 mm border.
+            TestEnv.InGerman(() => doc.CreatePDFFile(file));
 
             Assert.Equal(2, PdfReader.Open(file, PdfDocumentOpenMode.Import).PageCount);
             string text = TestEnv.PdfText(file);
@@ -41,6 +43,7 @@ namespace MarkdownEdit.Tests
             Assert.Matches(@"Outer\s+• Inner", text);
             Assert.Contains("MyTitle", text);
             Assert.Contains("Page 2 of 2", text);
+            Assert.Contains("Draft", text);
             Assert.Contains("SHAREWARE", System.Text.RegularExpressions.Regex.Replace(text, @"\s", ""));
             Assert.Contains("/Subtype/Image", File.ReadAllText(file));
         }

@@ -31,6 +31,18 @@ namespace MarkdownEdit.Tests
         }
 
         /// <summary>
+        /// Runs the action on a thread of its own under German culture, whose decimal separator is a comma.
+        /// </summary>
+        public static void InGerman(Action action)
+        {
+            Ui.Run(() =>
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                action();
+            });
+        }
+
+        /// <summary>
         /// Text of all pages of a PDF, read by poppler's pdftotext.
         /// </summary>
         public static string PdfText(string file)

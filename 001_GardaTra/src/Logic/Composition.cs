@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using GardaTra.Logic.Letter.Invoice;
 using PdfSharp.Drawing;
@@ -46,9 +47,9 @@ namespace GardaTra.Logic
                 y_of_top_border = 54.5175;
             }
 
-            // ToString() follows the current culture. Under a culture whose decimal separator is a
-            // comma this yields "36,5175mm", and the XUnit string parser has to accept it.
-            y = y_of_top_border.ToString() + "mm";
+            // The XUnit string parser takes a decimal point only, so the number is written in the
+            // invariant culture, also under a culture whose decimal separator is a comma.
+            y = y_of_top_border.ToString(CultureInfo.InvariantCulture) + "mm";
 
             return new XRect(x, y, width, height);
         }
@@ -69,7 +70,7 @@ namespace GardaTra.Logic
                 y_of_top_border = 60.8625;
             }
 
-            y = y_of_top_border.ToString() + "mm";
+            y = y_of_top_border.ToString(CultureInfo.InvariantCulture) + "mm";
 
             return new XRect(x, y, width, height);
         }
@@ -90,7 +91,7 @@ namespace GardaTra.Logic
                 y_of_top_border = 112.68;
             }
 
-            y = y_of_top_border.ToString() + "mm";
+            y = y_of_top_border.ToString(CultureInfo.InvariantCulture) + "mm";
 
             return new XRect(x, y, width, height);
         }
@@ -111,7 +112,7 @@ namespace GardaTra.Logic
                 y_of_top_border = 129.60;
             }
 
-            y = y_of_top_border.ToString() + "mm";
+            y = y_of_top_border.ToString(CultureInfo.InvariantCulture) + "mm";
 
             return new XRect(x, y, width, height);
         }
@@ -132,10 +133,10 @@ namespace GardaTra.Logic
                 y_of_top_border = 138.06;
             }
 
-            y = y_of_top_border.ToString() + "mm";
+            y = y_of_top_border.ToString(CultureInfo.InvariantCulture) + "mm";
             // The height runs from the top edge of the content area to 30mm above the bottom of a
             // 297mm sheet. For A4TypeA that is 297 - 120.06 - 30 = 146.94mm.
-            height = (297 - y_of_top_border - 30).ToString() + "mm";
+            height = (297 - y_of_top_border - 30).ToString(CultureInfo.InvariantCulture) + "mm";
             return new XRect(x, y, width, height);
         }
 
@@ -159,8 +160,8 @@ namespace GardaTra.Logic
                 y_of_top_border = 50;
             }
 
-            y = y_of_top_border.ToString() + "mm";
-            height = (297 - y_of_top_border - 30).ToString() + "mm";
+            y = y_of_top_border.ToString(CultureInfo.InvariantCulture) + "mm";
+            height = (297 - y_of_top_border - 30).ToString(CultureInfo.InvariantCulture) + "mm";
             return new XRect(x, y, width, height);
         }
 
@@ -258,7 +259,7 @@ namespace GardaTra.Logic
                 {
                     y_value = y_value + step;
                 }
-                y = y_value.ToString() + "mm";
+                y = y_value.ToString(CultureInfo.InvariantCulture) + "mm";
                 XRect infoRect = new XRect(x, y, width, height);
                 infoTextRects[i] = infoRect;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System.IO;
@@ -198,10 +199,10 @@ namespace GardaTra.Logic
                     XFont fontL = new XFont("Verdana", 8);
                     // x is half the left border, so the rotated text is centred in the margin.
                     // With the default 25mm it sits 12.5mm from the edge.
-                    XUnit x = (XUnit)((BorderLeft / 2) + "mm");
-                    XUnit y = (XUnit)(BorderBottom.ToString() + "mm");
+                    XUnit x = (XUnit)((BorderLeft / 2).ToString(CultureInfo.InvariantCulture) + "mm");
+                    XUnit y = (XUnit)(BorderBottom.ToString(CultureInfo.InvariantCulture) + "mm");
                     XUnit boxWidth = fontL.Height;
-                    XUnit boxHeigth = (XUnit)((BorderTop + BorderBottom) + "mm");
+                    XUnit boxHeigth = (XUnit)((BorderTop + BorderBottom).ToString(CultureInfo.InvariantCulture) + "mm");
                     for (int i = 0; i < pdfPages.Count; i++)
                     {
                         PdfPage page = pdfPages[i];
@@ -283,7 +284,7 @@ namespace GardaTra.Logic
                 {
                     XUnit width_of_borders = (XUnit)(20 + "mm");
                     XUnit distance_of_footer_to_border_left = (XUnit)(10 + "mm");
-                    XUnit footer_box_height = (XUnit)(BorderBottom * 0.75 + "mm");
+                    XUnit footer_box_height = (XUnit)((BorderBottom * 0.75).ToString(CultureInfo.InvariantCulture) + "mm");
                     XFont footer_font = new XFont("Verdana", 9);
                     string footer_content = "";
                     for (int i = 0; i < pdfPages.Count; i++)
@@ -341,11 +342,11 @@ namespace GardaTra.Logic
                 {
                     XUnit width_of_borders = (XUnit)(20 + "mm");
                     XUnit distance_of_footer_to_border_left = (XUnit)(10 + "mm");
-                    XUnit footer_box_height = (XUnit)(BorderTop * 0.7 + "mm");
+                    XUnit footer_box_height = (XUnit)((BorderTop * 0.7).ToString(CultureInfo.InvariantCulture) + "mm");
 
                     // Centres the header box vertically within the top border. With BorderTop 20
                     // the box is 14mm high and starts 3mm from the top.
-                    XUnit resting_space_of_header_bottom_part = (XUnit)(((XUnit)(BorderTop + "mm") - footer_box_height) / 2);
+                    XUnit resting_space_of_header_bottom_part = (XUnit)(((XUnit)(BorderTop.ToString(CultureInfo.InvariantCulture) + "mm") - footer_box_height) / 2);
                     XFont footer_font = new XFont("Verdana", 9);
                     string footer_content = "";
                     for (int i = 0; i < pdfPages.Count; i++)

@@ -45,9 +45,8 @@ namespace GardaTra.Logic.HTML {
                 // Parse HTML
                 var htmlDoc = new HtmlAgilityPack.HtmlDocument();
                 htmlDoc.LoadHtml(HTML);
-                // The HTML must contain both a body and a head element, because both nodes are
-                // used below without a null check.
-                var bodyNode = htmlDoc.DocumentNode.SelectSingleNode("//body");
+                // Without a body element the whole document is the body; a missing head is left out.
+                var bodyNode = htmlDoc.DocumentNode.SelectSingleNode("//body") ?? htmlDoc.DocumentNode;
                 var headNode = htmlDoc.DocumentNode.SelectSingleNode("//head");
 
                 var bodyHtml = bodyNode.InnerHtml;
@@ -64,7 +63,7 @@ namespace GardaTra.Logic.HTML {
                         bodyNode.InnerHtml = page;
 
                         // Create a full valid html with header, body and footer
-                        var perPagehtml = "<html>" + headNode.OuterHtml + bodyNode.OuterHtml + "</html>";
+                        var perPagehtml = "<html>" + headNode?.OuterHtml + bodyNode.OuterHtml + "</html>";
                         sourceDoc = GetPdfDocument(perPagehtml);
                     }
                     if (sourceDoc != null) addPagesToPdf(sourceDoc);
@@ -123,11 +122,14 @@ namespace GardaTra.Logic.HTML {
         private void addPagesToPdf(PdfDocument sourceDoc) {
             // Pages can only be added from a document opened in Import mode, so the rendered
             // section is saved to memory and reopened that way.
-            var ms = new MemoryStream();
-            sourceDoc.Save(ms, false);
-            var readDoc = PdfSharp.Pdf.IO.PdfReader.Open(ms, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
-            foreach (PdfPage pg in readDoc.Pages) {
-                pdfDocument.AddPage(pg);
+            using (sourceDoc)
+            using (var ms = new MemoryStream()) {
+                sourceDoc.Save(ms, false);
+                using (var readDoc = PdfSharp.Pdf.IO.PdfReader.Open(ms, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import)) {
+                    foreach (PdfPage pg in readDoc.Pages) {
+                        pdfDocument.AddPage(pg);
+                    }
+                }
             }
         }
 

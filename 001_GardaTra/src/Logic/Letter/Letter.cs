@@ -311,12 +311,13 @@ namespace GardaTra.Logic.Letter
                 }
             }
 
-            // The bitmap, graphics and stream are never disposed here, and the stream must stay
+            // The bitmap and graphics are disposed once the image is encoded; the stream must stay
             // open for the returned image to be readable.
             Bitmap low = new Bitmap(sizeWidth, sizeHeight);
             Graphics g = Graphics.FromImage(low);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
             g.DrawImage(Logo, 0, 0, sizeWidth, sizeHeight);
+            g.Dispose();
             MemoryStream ms = new MemoryStream();
             // Re-encodes in the source format when it is BMP, PNG, JPEG or GIF; any other format
             // becomes BMP.
@@ -349,6 +350,7 @@ namespace GardaTra.Logic.Letter
                     }
                 }
             }
+            low.Dispose();
 
             return XImage.FromStream(ms);
         }

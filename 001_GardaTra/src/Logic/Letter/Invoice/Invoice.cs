@@ -5,6 +5,7 @@ using PdfSharp.Pdf;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 
 namespace GardaTra.Logic.Letter.Invoice
@@ -219,6 +220,11 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 gfx.Dispose();
             }
+            else
+            {
+                // Without columns the amounts start where the table would have started.
+                rowBottom = top + (XUnit)"16.92mm";
+            }
         }
 
         /// <summary>
@@ -384,7 +390,7 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 // Amounts are right-aligned under the last table column. The label ends
                 // rowDistance points to the left of the value.
-                ArticleColumnHeader lastColumn = ArticleColumns.Last();
+                ArticleColumnHeader lastColumn = GetLastColumn();
 
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
@@ -393,7 +399,7 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 XUnit top = (XUnit)rowBottom;
 
-                XUnit pageRight = (XUnit)(BorderRight.ToString() + "mm");
+                XUnit pageRight = (XUnit)(BorderRight.ToString(CultureInfo.InvariantCulture) + "mm");
                 XUnit pageWidth = (XUnit)"210mm";
                 // Example: a BorderRight of 20 puts the right edge at 210 - 20 = 190 mm. The value
                 // then starts at 190 mm minus the width of the last column.
@@ -423,7 +429,7 @@ namespace GardaTra.Logic.Letter.Invoice
             {
                 CreateNewPDFPageIfNeeded();
 
-                ArticleColumnHeader lastColumn = ArticleColumns.Last();
+                ArticleColumnHeader lastColumn = GetLastColumn();
 
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
@@ -432,7 +438,7 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 XUnit top = (XUnit)rowBottom;
 
-                XUnit pageRight = (XUnit)(BorderRight.ToString() + "mm");
+                XUnit pageRight = (XUnit)(BorderRight.ToString(CultureInfo.InvariantCulture) + "mm");
                 XUnit pageWidth = (XUnit)"210mm";
                 XUnit rightSpace = pageWidth - pageRight;
 
@@ -462,7 +468,7 @@ namespace GardaTra.Logic.Letter.Invoice
             {
                 CreateNewPDFPageIfNeeded();
 
-                ArticleColumnHeader lastColumn = ArticleColumns.Last();
+                ArticleColumnHeader lastColumn = GetLastColumn();
 
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
@@ -471,7 +477,7 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 XUnit top = (XUnit)rowBottom;
 
-                XUnit pageRight = (XUnit)(BorderRight.ToString() + "mm");
+                XUnit pageRight = (XUnit)(BorderRight.ToString(CultureInfo.InvariantCulture) + "mm");
                 XUnit pageWidth = (XUnit)"210mm";
                 XUnit rightSpace = pageWidth - pageRight;
 
@@ -594,8 +600,8 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 XUnit top = (XUnit)rowBottom;
 
-                XUnit left = (XUnit)(BorderLeft.ToString() + "mm");
-                XUnit pageRight = (XUnit)(BorderRight.ToString() + "mm");
+                XUnit left = (XUnit)(BorderLeft.ToString(CultureInfo.InvariantCulture) + "mm");
+                XUnit pageRight = (XUnit)(BorderRight.ToString(CultureInfo.InvariantCulture) + "mm");
                 XUnit pageWidth = (XUnit)"210mm";
                 // Example: a BorderLeft of 25 and a BorderRight of 20 give 210 - 25 - 20 = 165 mm
                 // of line width.
@@ -644,7 +650,7 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 XUnit top = (XUnit)rowBottom;
 
-                XUnit left = (XUnit)(BorderLeft.ToString() + "mm");
+                XUnit left = (XUnit)(BorderLeft.ToString(CultureInfo.InvariantCulture) + "mm");
 
                 XSize strTextLength = Documents.MeasureString(strDraw.Text, normalFont);
                 XSize strValueLength = Documents.MeasureString(strDraw.Value, normalFont);
@@ -678,7 +684,7 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 XUnit top = (XUnit)rowBottom;
 
-                XUnit left = (XUnit)(BorderLeft.ToString() + "mm");
+                XUnit left = (XUnit)(BorderLeft.ToString(CultureInfo.InvariantCulture) + "mm");
 
                 XSize strLength = Documents.MeasureString(strDraw, normalFont);
 
@@ -749,6 +755,21 @@ namespace GardaTra.Logic.Letter.Invoice
         }
 
         /// <summary>
+        /// The column the amounts stand under: the last table column, or, without any, a total
+        /// price column of its default share of the table width.
+        /// </summary>
+        private ArticleColumnHeader GetLastColumn()
+        {
+            if (ArticleColumns.Count > 0)
+            {
+                return ArticleColumns.Last();
+            }
+            ArticleColumnHeader column = new ArticleColumnHeader(ArticleProperties.TotalPrice, "");
+            column.Width = ((XUnit)"210mm" - (XUnit)"25mm" - (XUnit)"20mm") * column.Approtion;
+            return column;
+        }
+
+        /// <summary>
         /// Starts at emSize and lowers the size one point at a time until every non-description
         /// header text fits its column. The font carries over from column to column, so the result
         /// fits all of them.
@@ -808,8 +829,8 @@ namespace GardaTra.Logic.Letter.Invoice
         /// </summary>
         private bool CreateNewPDFPageIfNeeded()
         {
-            XUnit pdfPageBottom = BorderBottom.ToString() + "mm";
-            XUnit pdfPageTop = BorderTop.ToString() + "mm";
+            XUnit pdfPageBottom = BorderBottom.ToString(CultureInfo.InvariantCulture) + "mm";
+            XUnit pdfPageTop = BorderTop.ToString(CultureInfo.InvariantCulture) + "mm";
 
             XUnit bottomRest = (XUnit)"297mm" - pdfPageBottom;
 
