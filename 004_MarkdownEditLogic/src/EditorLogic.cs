@@ -44,9 +44,10 @@ namespace MarkdownEditLogic
 
         public void Save(string content)
         {
+            // The document counts as saved only once the file is written.
+            FileSystem.SaveFileUTF8(_fileName, content);
             _saved = true;
             _dirty = false;
-            FileSystem.SaveFileUTF8(_fileName, content);
             RecentlyUsedFiles.GetInstance().AddProject(_fileName);
         }
 
@@ -71,8 +72,8 @@ namespace MarkdownEditLogic
 
         public string GetSavePath()
         {
-            // Stays empty until the document has been saved or loaded, and GetFileList needs a
-            // non-empty folder from here.
+            // Stays empty until the document has been saved or loaded; GetFileList then lists
+            // nothing.
             string folder = "";
 
             if (Saved)
@@ -115,6 +116,11 @@ namespace MarkdownEditLogic
         public List<string> GetFileList()
         {
             List<string> list = new List<string>();
+
+            if (this.GetSavePath() == "")
+            {
+                return list;
+            }
 
             string[] files = Directory.GetFiles(this.GetSavePath());
 

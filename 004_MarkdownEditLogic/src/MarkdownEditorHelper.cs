@@ -55,7 +55,7 @@ namespace MarkdownEditLogic
 
             if (title != "")
             {
-                res += " title=\"" + title + "\"";
+                res += " title=\"" + title.Replace("\"", "&quot;") + "\"";
             }
 
             if (blank)
@@ -124,12 +124,12 @@ namespace MarkdownEditLogic
 
             if (alternateText != "")
             {
-                text += " alt=\"" + alternateText + "\"";
+                text += " alt=\"" + alternateText.Replace("\"", "&quot;") + "\"";
             }
 
             if (titleText != "")
             {
-                text += " title=\"" + titleText + "\"";
+                text += " title=\"" + titleText.Replace("\"", "&quot;") + "\"";
             }
 
             if (width != -1)
@@ -169,7 +169,7 @@ namespace MarkdownEditLogic
         {
             List<string> files = new List<string>();
 
-            Regex mkdRx = new Regex(@"\!\[.*]\((?<filename>[a-zA-Z0-9_\./]*) ?.*?\)");
+            Regex mkdRx = new Regex(@"\!\[[^\]]*]\((?<filename>(?:[^\s()]|\([^\s()]*\))*) ?.*?\)");
 
             foreach (Match match in mkdRx.Matches(content))
             {
@@ -177,7 +177,7 @@ namespace MarkdownEditLogic
                 files.Add(s);
             }
 
-            Regex htmlRx = new Regex(@"<img\s.*src=\""(?<filename>.*?)\"".*>");
+            Regex htmlRx = new Regex(@"<img\s[^>]*?src=\""(?<filename>.*?)\""[^>]*>");
 
             foreach (Match match in htmlRx.Matches(content))
             {

@@ -26,7 +26,8 @@ namespace MarkdownEditLogic
                 }
             }
 
-            if (s.Length > 2)
+            // The first word has no whitespace before it.
+            if (s.Length > 0 && !char.IsWhiteSpace(s[0]))
             {
                 wordCount++;
             }

@@ -180,6 +180,26 @@ namespace MarkdownEdit.Tests
         }
 
         [Fact]
+        public void SaveListsTheFilesBesideTheDocumentAndAFailedSaveStaysDirty()
+        {
+            var logic = new EditorLogic();
+            Assert.Empty(logic.GetFileList());
+
+            string folder = TestEnv.NewFolder();
+            File.WriteAllText(Path.Combine(folder, "other.md"), "x");
+            logic.Dirty = true;
+            logic.SaveAs(Path.Combine(folder, "doc.md"), "Grüße");
+            Assert.Equal("Grüße", File.ReadAllText(Path.Combine(folder, "doc.md")));
+            Assert.False(logic.Dirty);
+            Assert.Equal(new[] { "other.md" }, logic.GetFileList());
+
+            var unsaved = new EditorLogic { FileName = Path.Combine(folder, "missing", "doc.md"), Dirty = true };
+            Assert.ThrowsAny<IOException>(() => unsaved.Save("text"));
+            Assert.True(unsaved.Dirty);
+            Assert.False(unsaved.Saved);
+        }
+
+        [Fact]
         public void ClosingLetterOnlyBeforeBlankOrCloser()
         {
             var logic = new EditorLogic();
@@ -205,6 +225,8 @@ namespace MarkdownEdit.Tests
             Assert.Equal("<a href=\"http://x.org\" target=\"_blank\" rel=\"nofollow\">http://x.org</a>", MarkdownEditorHelper.GenerateLink("", "http://x.org", "", true, "nofollow", false));
             Assert.Equal("![alt](a.png \"t\")", MarkdownEditorHelper.GenerateImage("a.png", "alt", "t"));
             Assert.Equal(new[] { "a.png", "b/c.jpg" }, MarkdownEditorHelper.GetImageFilesFromText("![](a.png)\ntext ![x](b/c.jpg)"));
+            Assert.Equal(new[] { "x-1.png", "y(2).png", "p.png", "q.png" },
+                MarkdownEditorHelper.GetImageFilesFromText("![a](x-1.png) ![b](y(2).png \"t\")\n<img src=\"p.png\"> <img alt=\"\" src=\"q.png\">"));
         }
 
         [Fact]
@@ -220,6 +242,10 @@ namespace MarkdownEdit.Tests
                 logic.SaveImage(bitmap, Path.Combine(folder, "1.png"), new Size(20, 10));
             }
             Assert.Equal("2", logic.GetNextFileName(folder));
+            using (var photo = new Bitmap(6000, 6000))
+            {
+                Assert.True(logic.GetImageSaveInfo(photo, new Size(60, 60)).PngSize >= 0);
+            }
             using (var saved = ImageLogic.LoadImageNoLock(Path.Combine(folder, "1.png")))
             {
                 Assert.Equal(20, saved.Width);

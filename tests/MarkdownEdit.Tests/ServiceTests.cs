@@ -38,10 +38,10 @@ namespace MarkdownEdit.Tests
         {
             string folder = TestEnv.NewFolder();
             byte[] png = { 137, 80, 78, 71, 1, 2, 3 };
-            File.WriteAllBytes(Path.Combine(folder, "pic.png"), png);
+            File.WriteAllBytes(Path.Combine(folder, "pic+1.png"), png);
 
             var uploader = new PasteryUploader { Title = "C# & .NET notes", UploadImgur = true };
-            string url = uploader.UploadAsync("# T\n![pic](pic.png \"t\")", folder);
+            string url = uploader.UploadAsync("# T\n![pic](pic+1.png \"t\")", folder);
 
             Assert.StartsWith(_server.BaseUrl, url);
             string paste = Encoding.UTF8.GetString(_server.Get(url.Substring(_server.BaseUrl.Length)));

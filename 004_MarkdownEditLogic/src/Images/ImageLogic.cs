@@ -63,6 +63,8 @@ namespace MarkdownEditLogic.Images
         public void SaveImage(Image img, string fileName, Size sz)
         {
             // Resizes only when the size differs; otherwise the caller's image is saved as it is.
+            // A resized copy is disposed after saving.
+            Image original = img;
             if(img.Width != sz.Width || img.Height != sz.Height)
             {
                 img = ResizeImage(img, sz);
@@ -76,6 +78,10 @@ namespace MarkdownEditLogic.Images
             if (Path.GetExtension(fileName) == ".jpg")
             {
                 img.Save(fileName, ImageFormat.Jpeg);
+            }
+            if (img != original)
+            {
+                img.Dispose();
             }
         }
 
@@ -106,19 +112,18 @@ namespace MarkdownEditLogic.Images
 
             Image resized = ResizeImage(img, sz);
 
-            // The starting capacity is only a buffer hint. The byte count can overflow int for
-            // very large images.
-            using (MemoryStream pngMemory = new MemoryStream(img.Width * img.Height * 64))
+            using (MemoryStream pngMemory = new MemoryStream())
             {
                 resized.Save(pngMemory, ImageFormat.Jpeg);
                 // Integer division in KB, so 1500 bytes gives 1.
                 info.JpgSize = pngMemory.Length / 1024;
             }
-            using (MemoryStream pngMemory = new MemoryStream(img.Width * img.Height * 64))
+            using (MemoryStream pngMemory = new MemoryStream())
             {
                 resized.Save(pngMemory, ImageFormat.Png);
                 info.PngSize = pngMemory.Length / 1024;
             }
+            resized.Dispose();
             return info;
         }
     }

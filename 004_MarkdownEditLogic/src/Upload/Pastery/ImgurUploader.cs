@@ -31,7 +31,7 @@ namespace MarkdownEditLogic.Upload.Pastery
                     string url = await UploadToImgur(localPath);
                     if (url != "")
                     {
-                        var fileName = file.Replace(".", "\\.");
+                        var fileName = Regex.Escape(file);
                         var regex =
                             @"!\[(?<alttext>.*)\]\(" + fileName + @"\s*\""*(?<title>.*?)\""*\)";
                         Regex myRegex = new Regex(regex);
