@@ -51,6 +51,21 @@ namespace MarkdownEdit.Tests
                     string table = new TableGenerator(dialog.TableModel).GenerateTable();
                     Assert.Equal(3, new TableParser().ParseTable(table).Cols);
                 }
+                // Cells edited before a row or a column is deleted keep their text.
+                using (var dialog = new TableDialog())
+                {
+                    dialog.TableModel = new TableParser().ParseTable("| a | b |\n|---|---|\n| 1 | 2 |");
+                    dialog.Show();
+                    var grid = Ui.Find<DataGridView>(dialog, "gridContent");
+                    grid.Rows[0].Cells[1].Value = "y";
+                    grid.CurrentCell = grid.Rows[1].Cells[0];
+                    Ui.Field<ToolStripMenuItem>(dialog, "deleteRowToolStripMenuItem").PerformClick();
+                    Assert.Equal("y", grid.Rows[0].Cells[1].Value);
+                    grid.Rows[0].Cells[1].Value = "z";
+                    grid.CurrentCell = grid.Rows[0].Cells[0];
+                    Ui.Field<ToolStripMenuItem>(dialog, "deleteColumnToolStripMenuItem").PerformClick();
+                    Assert.Equal("z", grid.Rows[0].Cells[0].Value);
+                }
             });
         }
 
@@ -97,10 +112,19 @@ namespace MarkdownEdit.Tests
                 using (var dialog = new InsertImageDialog(new EditorLogic(), true) { FileName = file })
                 {
                     dialog.Show();
+                    // A height whose width would pass the maximum stops the width there.
+                    Ui.Field<NumericUpDown>(dialog, "editHeight").Value = 9999;
+                    Assert.Equal(9999, Ui.Field<NumericUpDown>(dialog, "editWidth").Value);
                     Ui.Field<NumericUpDown>(dialog, "editWidth").Value = 20;
                     dialog.DialogResult = DialogResult.OK;
                     dialog.Close();
                     Assert.Equal(new Size(20, 10), dialog.ImageSize);
+                    Assert.Equal(file, dialog.FileName);
+                }
+                // Pasting with no image on the clipboard inserts nothing.
+                using (var dialog = new InsertImageDialog(new EditorLogic()))
+                {
+                    Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
                 }
             });
             Assert.Equal("2", new MarkdownEditLogic.Images.ImageLogic().GetNextFileName(folder));

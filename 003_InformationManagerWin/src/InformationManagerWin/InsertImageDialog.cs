@@ -136,7 +136,7 @@ namespace InformationManagerWin
         private void InsertImageDialog_Load(object sender, EventArgs e)
         {
             // Paste mode reads the image from the clipboard. If the clipboard holds no image,
-            // pictureBox.Image stays null and the size lines below dereference it.
+            // there is nothing to insert and the dialog closes as cancelled.
             if (!_editMode)
             {
                 // load the image from the clipboard
@@ -164,11 +164,17 @@ namespace InformationManagerWin
             }
 
 
-            // set initial image size values
+            if (pictureBox.Image == null)
+            {
+                DialogResult = DialogResult.Cancel;
+                return;
+            }
+
+            // set initial image size values, at most the spin boxes' maximum
             _originalSize.X = pictureBox.Image.Width;
             _originalSize.Y = pictureBox.Image.Height;
-            editWidth.Value = pictureBox.Image.Width;
-            editHeight.Value = pictureBox.Image.Height;
+            editWidth.Value = Math.Min(pictureBox.Image.Width, editWidth.Maximum);
+            editHeight.Value = Math.Min(pictureBox.Image.Height, editHeight.Maximum);
 
             UpdateImageSaveInfo(pictureBox.Image.Width, pictureBox.Image.Height);
         }
@@ -183,10 +189,11 @@ namespace InformationManagerWin
             // Width follows height so the aspect ratio of the original image is kept. Setting
             // editWidth.Value raises editWidth_ValueChanged, which sets height back from the new
             // width; NumericUpDown raises ValueChanged only when the value really changes, so the
-            // exchange settles after at most a round or two.
+            // exchange settles after at most a round or two. A width past the maximum stops at
+            // it, and the height then follows the width.
             int height = Convert.ToInt32(editHeight.Value);
             int width = _logic.GetYForX(_originalSize.Y, _originalSize.X, height);
-            editWidth.Value = width;
+            editWidth.Value = Math.Min(width, editWidth.Maximum);
 
             UpdateImageSaveInfo(width, height);
         }
@@ -202,7 +209,7 @@ namespace InformationManagerWin
             // aspect ratio, and writing editHeight.Value re-enters editHeight_ValueChanged.
             int width = Convert.ToInt32(editWidth.Value);
             int height = _logic.GetYForX(_originalSize.X, _originalSize.Y, width);
-            editHeight.Value = height;
+            editHeight.Value = Math.Min(height, editHeight.Maximum);
             UpdateImageSaveInfo(width, height);
         }
 
@@ -274,9 +281,13 @@ namespace InformationManagerWin
             // Let's set the Image hyperlink
             if (File.Exists(fullFilePath))
             {
-                // FileName is replaced by the bare name plus extension, without the folder from
-                // GetSavePath, so the caller builds the link relative to the document.
-                _fileName = editFileName.Text +  "." + cboExtension.Text;
+                // In paste mode FileName is replaced by the bare name plus extension, without the
+                // folder from GetSavePath, so the caller builds the link relative to the document.
+                // In edit mode it stays the name of the edited image.
+                if (!_editMode)
+                {
+                    _fileName = editFileName.Text +  "." + cboExtension.Text;
+                }
                 _alternateText = editAlternateText.Text;
                 ImageSize = newSize;
                 HTMLMode = chkHtmlLink.Checked;

@@ -212,7 +212,13 @@ namespace InformationManagerWin
         {
             if(e.Key == System.Windows.Input.Key.Return)
             {
-                HandleReturn();
+                // Enter that chose a completion entry made no new line: text then stands before
+                // the caret on its line, and no list or quote is continued.
+                DocumentLine line = AvalonEditor.Document.GetLineByOffset(AvalonEditor.CaretOffset);
+                if (AvalonEditor.Document.GetText(line.Offset, AvalonEditor.CaretOffset - line.Offset).Trim() == "")
+                {
+                    HandleReturn();
+                }
             }
         }
 
@@ -243,6 +249,8 @@ namespace InformationManagerWin
                     }
                     //unordered list - enter new item on enter
                     string first = previousLine.Substring(0, 1);
+                    // The number of an ordered list item, of at most nine digits.
+                    string number = new string(previousLine.TakeWhile(char.IsDigit).Take(9).ToArray());
                     if (first == "- ".Trim())
                     {
                         AvalonEditor.Document.Insert(line.Offset, "- ");
@@ -252,7 +260,7 @@ namespace InformationManagerWin
                     //ordered list - remove empty item on enter
                     if (first.All(char.IsDigit))
                     {
-                        var tempOrdered = first + ". ";
+                        var tempOrdered = number + ". ";
                         if (previousLine == tempOrdered)
                         {
                             AvalonEditor.Document.Remove(prevLine.Offset, prevLine.Length);
@@ -278,8 +286,8 @@ namespace InformationManagerWin
                     if (first.All(char.IsDigit))
                     {
                         // The first character is known to be a digit, so the conversion cannot
-                        // fail. For example, "3. item" continues with "4. ".
-                        int numericValue = Convert.ToInt16(first);
+                        // fail. For example, "3. item" continues with "4. ", "10. item" with "11. ".
+                        int numericValue = Convert.ToInt32(number);
                         numericValue++;
                         AvalonEditor.Document.Insert(line.Offset, (numericValue) + ". ");
                         return;
@@ -330,9 +338,9 @@ namespace InformationManagerWin
             {
                 if (textFromOffendingLine.Length > i && textFromOffendingLine[i] == '!')
                 {
-                    // The file name may contain only letters, digits, '_', '.' and '/'. It is
-                    // resolved relative to the document's save path.
-                    var regex = new Regex(@"\!\[.*]\((?<filename>[a-zA-Z0-9_\./]*) ?.*?\)");
+                    // The file name ends at a blank or at the closing bracket. It is resolved
+                    // relative to the document's save path.
+                    var regex = new Regex(@"\!\[[^\]]*]\((?<filename>(?:[^\s()]|\([^\s()]*\))*) ?.*?\)");
                     textFromOffendingLine = textFromOffendingLine.Substring(i);
                     var imageFilename = regex.Match(textFromOffendingLine).Groups["filename"].Value;
 
@@ -344,14 +352,25 @@ namespace InformationManagerWin
                     
                     var bitmap = new BitmapImage();
                     var steam = File.OpenRead(savePath);
-                    bitmap.BeginInit();
-                    // OnLoad reads the whole image during EndInit, so the stream can be closed
-                    // right after.
-                    bitmap.CacheOption = BitmapCacheOption.OnLoad;
-                    bitmap.StreamSource = steam;
-                    bitmap.EndInit();
-                    steam.Close();
-                    steam.Dispose();
+                    try
+                    {
+                        bitmap.BeginInit();
+                        // OnLoad reads the whole image during EndInit, so the stream can be closed
+                        // right after.
+                        bitmap.CacheOption = BitmapCacheOption.OnLoad;
+                        bitmap.StreamSource = steam;
+                        bitmap.EndInit();
+                    }
+                    catch (Exception ex) when (ex is NotSupportedException || ex is FileFormatException)
+                    {
+                        // A file that is no image that can be read shows no preview.
+                        break;
+                    }
+                    finally
+                    {
+                        steam.Close();
+                        steam.Dispose();
+                    }
                     // After conversion to 96 DPI, Width and Height match pixel size, so the
                     // tooltip fits the image.
                     var targetBitmap = DAControls.ImageUtils.ConvertBitmapTo96DPI(bitmap);
@@ -718,11 +737,13 @@ namespace InformationManagerWin
 
         /// <summary>
         /// Lists files in the current save folder and keeps those that fit the tag and attribute
-        /// pair. The attribute's value list is replaced only when at least one file matches;
-        /// otherwise its earlier values stay.
+        /// pair. The attribute is shared by all tags, so the file names offered before are
+        /// dropped first. The value list is replaced only when at least one file matches;
+        /// otherwise its fixed values stay.
         /// </summary>
         private void GetSourcesFiles()
         {
+            currentAttr.ValueList.RemoveAll(v => v.TagType == TagType.Image);
             List<string> files = MarkdownEditorHelper.ReadFilesFromPath(this._control.UiLogic.GetCurrentEditor().Logic.GetSavePath());
             if (files.Count > 0)
             {

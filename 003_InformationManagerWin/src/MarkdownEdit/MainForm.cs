@@ -384,6 +384,13 @@ namespace MarkdownEdit
         {
             // Runs on the UI thread, so the browser and the AvalonEdit control can be touched
             // here.
+            if (e.Error != null)
+            {
+                // The preview keeps its last page; drawing resumes and the next change tries again.
+                splitContainer.Panel2.ResumeDrawing();
+                _busy = false;
+                return;
+            }
             var arg = (PreviewResultArg)e.Result;
             SetPreview(arg);
             _busy = false;
@@ -929,7 +936,7 @@ namespace MarkdownEdit
             udata.TerminateApplicationOnUpdate = true;
             udata.SetVersionString("1.5.0");
             udata.UpdaterTitle = "Example-MarkdownEditor Software Update";
-            udata.UpdateURL = "http://updates.example/versions/markdownedit.php";
+            udata.UpdateURL = "https://updates.example/versions/markdownedit.php";
             // The query value tells the update service whether this copy is registered: type=1 for
             // registered, type=0 otherwise.
             if (KeyLogic.GetInstance().IsRegistered())
@@ -1276,15 +1283,15 @@ namespace MarkdownEdit
             catch (Exception e)
             {
 
-                // Messages are chosen by the inner exception type. Any other failure shows the
-                // exception message.
-                if (e.InnerException is System.ComponentModel.Win32Exception)
+                // Messages are chosen by the exception type, or by that of its inner exception. Any
+                // other failure shows the exception message.
+                if (e is System.ComponentModel.Win32Exception || e.InnerException is System.ComponentModel.Win32Exception)
                 {
                     MessageBox.Show(Resources.PDFExportError3, Resources.PDFExportError2, MessageBoxButtons.OK,
                         MessageBoxIcon.Hand);
 
                 }
-                else if (e.InnerException is System.IO.FileNotFoundException)
+                else if (e is System.IO.FileNotFoundException || e.InnerException is System.IO.FileNotFoundException)
                 {
                     MessageBox.Show(Resources.PDFExportError4 + " " + fileName, Resources.PDFExportError2, MessageBoxButtons.OK,
                         MessageBoxIcon.Hand);

@@ -212,6 +212,8 @@ namespace MarkdownEdit
                 return;
             }
 
+            // The edits are kept before the grid is rebuilt from the model.
+            UpdateModel();
             TableModel.DeleteRow(gridContent.CurrentCell.RowIndex);
             UpdateUI();
         }
@@ -223,6 +225,7 @@ namespace MarkdownEdit
                 return;
             }
 
+            UpdateModel();
             TableModel.DeleteCol(gridContent.CurrentCell.ColumnIndex);
             UpdateUI();
         }

@@ -139,8 +139,9 @@ namespace MarkdownEdit
             var ctrl = GetCurrentEditor();
             if (ctrl != null)
             {
-                // Cancel leaves the tab open and returns Cancel. Yes saves, then closes. No closes
-                // without saving.
+                var page = _form.tabControlEditor.SelectedTab;
+                // Cancel leaves the tab open and returns Cancel. Yes saves, then closes; a cancelled
+                // save leaves it open too. No closes without saving.
                 if (ctrl.Logic.Dirty)
                 {
                     var result = MessageBox.Show(Resources.UIEditorLogic_SaveBeforeClosing, Resources.UIEditorLogic_Save, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -149,9 +150,9 @@ namespace MarkdownEdit
                         return DialogResult.Cancel;
                     }
 
-                    if (result == DialogResult.Yes)
+                    if (result == DialogResult.Yes && !ctrl.Save())
                     {
-                        ctrl.Save();
+                        return DialogResult.Cancel;
                     }
 
                     _form.tabControlEditor.TabPages.Remove(_form.tabControlEditor.SelectedTab);
@@ -160,6 +161,8 @@ namespace MarkdownEdit
                 {
                     _form.tabControlEditor.TabPages.Remove(_form.tabControlEditor.SelectedTab);
                 }
+                // The closed page's editor and its word count timer go with it.
+                page.Dispose();
 
                 // no tab left: create new one
                 if (_form.tabControlEditor.TabCount == 0)

@@ -12,10 +12,10 @@ namespace MarkdownEdit.Markdown
 	public class InlineImageElementGenerator : VisualLineElementGenerator
 	{
 		/// <summary>
-		/// The filename group takes only letters, digits, underscore, dot and slash, so a path with
-		/// spaces or backslashes yields an empty or partial name.
+		/// The alternate text ends at the first ']', so two links on a line are two matches. The
+		/// filename group ends at a blank or at the closing bracket.
 		/// </summary>
-		private static readonly Regex _imageRegEx = new Regex(@"\!\[.*]\((?<filename>[a-zA-Z0-9_\./]*) ?.*?\)");
+		private static readonly Regex _imageRegEx = new Regex(@"\!\[[^\]]*]\((?<filename>(?:[^\s()]|\([^\s()]*\))*) ?.*?\)");
 
 		private EditorLogic _logic;
 
@@ -96,15 +96,21 @@ namespace MarkdownEdit.Markdown
 				BitmapImage bitmap = new BitmapImage();
 
 				FileStream fs = File.OpenRead(fileName);
-				bitmap.BeginInit();
-				// OnLoad reads all pixels during EndInit, so the stream can be closed right after.
-				bitmap.CacheOption = BitmapCacheOption.OnLoad;
-				bitmap.StreamSource = fs;
-				bitmap.EndInit();
-				// Freezing makes the bitmap usable from other threads and read-only.
-				bitmap.Freeze();
-				fs.Close();
-				fs.Dispose();
+				try
+				{
+					bitmap.BeginInit();
+					// OnLoad reads all pixels during EndInit, so the stream can be closed right after.
+					bitmap.CacheOption = BitmapCacheOption.OnLoad;
+					bitmap.StreamSource = fs;
+					bitmap.EndInit();
+					// Freezing makes the bitmap usable from other threads and read-only.
+					bitmap.Freeze();
+				}
+				finally
+				{
+					fs.Close();
+					fs.Dispose();
+				}
 
 				return bitmap;
 			}

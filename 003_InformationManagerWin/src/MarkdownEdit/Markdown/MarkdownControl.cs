@@ -89,6 +89,8 @@ namespace MarkdownEdit.Markdown
             // The highlighting rules come from syntax\Markdown.xshd under the application path. If
             // that file is missing, File.OpenRead throws here and the control is not created.
             this.editorInput.AvalonEditor.SyntaxHighlighting = HighlightingLoader.Load(reader, HighlightingManager.Instance);
+            // Closing the reader closes the file as well.
+            reader.Close();
             this.editorInput.AvalonEditor.Text = "";
             this.editorInput.AvalonEditor.ShowLineNumbers = true;
             // Registering this control as a background renderer is what makes the text view call
@@ -106,6 +108,7 @@ namespace MarkdownEdit.Markdown
                 if (cb.Command == ApplicationCommands.Paste)
                 {
                     cb.PreviewCanExecute += new CanExecuteRoutedEventHandler(pasteCommandBinding_PreviewCanExecute);
+                    cb.PreviewExecuted += new ExecutedRoutedEventHandler(pasteCommandBinding_PreviewExecuted);
                     break;
                 }
             }
@@ -203,16 +206,27 @@ namespace MarkdownEdit.Markdown
 
 
         /// <summary>
-        /// The text area asks this before running Paste. With an image on the clipboard the image
-        /// dialog runs instead. Setting CanExecute to false and Handled to true keeps the normal
-        /// text paste from running.
+        /// The command system asks this whenever it requeries Paste, not only when the user
+        /// pastes. With an image on the clipboard Paste can run, so that PreviewExecuted gets it.
         /// </summary>
         void pasteCommandBinding_PreviewCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             if (System.Windows.Forms.Clipboard.ContainsImage())
             {
+                e.CanExecute = true;
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// The text area runs this when the user pastes. With an image on the clipboard the image
+        /// dialog runs instead; Handled keeps the normal text paste from running.
+        /// </summary>
+        void pasteCommandBinding_PreviewExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            if (System.Windows.Forms.Clipboard.ContainsImage())
+            {
                 InsertImageFromClipboard();
-                e.CanExecute = false;
                 e.Handled = true;
             }
         }
@@ -506,12 +520,12 @@ namespace MarkdownEdit.Markdown
             int curPos = editorInput.AvalonEditor.SelectionStart;
             int colLength = editorInput.AvalonEditor.SelectionLength;
 
-            // Cut removes the selection so the text replaces it, and the removed text also goes to
-            // the clipboard. The insert still goes to curPos, since removing the selected text
-            // leaves the selection start where it was.
+            // The selection is removed so the text replaces it; the clipboard is left as it is.
+            // The insert still goes to curPos, since removing the selected text leaves the
+            // selection start where it was.
             if (colLength > 0)
             {
-                editorInput.AvalonEditor.Cut();
+                editorInput.AvalonEditor.Document.Remove(curPos, colLength);
             }
             editorInput.AvalonEditor.Document.Insert(curPos, text);
             // The caret goes right after the inserted text with nothing selected. Example: curPos
@@ -988,8 +1002,13 @@ namespace MarkdownEdit.Markdown
             searchIndexes = searchControl.indexesOfSearchText(editorInput.AvalonEditor.Document.Text, StringComparison.OrdinalIgnoreCase);
             if (searchIndexes != null && searchIndexes.Count > 0)
             {
-                // Replaces the match currently marked. The search then reruns on the new text,
-                // which makes the first remaining match current.
+                // Replaces the match currently marked. The text may have changed since it was
+                // marked, so a counter past the last match starts again at the first. The search
+                // then reruns on the new text, which makes the first remaining match current.
+                if (indexCounter > (searchIndexes.Count - 1))
+                {
+                    indexCounter = 0;
+                }
                 var text = searchControl.replace(editorInput.AvalonEditor.Document.Text, searchIndexes[indexCounter]);
                 editorInput.AvalonEditor.Document.Text = text;
             }
@@ -1234,6 +1253,8 @@ namespace MarkdownEdit.Markdown
             if (disposing && (components != null))
             {
                 components.Dispose();
+                // The watcher is not in components and reports to this control.
+                fileSystemWatcher.Dispose();
             }
             base.Dispose(disposing);
         }

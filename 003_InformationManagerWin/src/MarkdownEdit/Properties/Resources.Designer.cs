@@ -229,7 +229,7 @@ namespace MarkdownEdit.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to PDF Export.
+        ///   Looks up a localized string similar to No PDF reader found, please check the settings menu..
         /// </summary>
         public static string PDFExportError3 {
             get {
@@ -238,7 +238,7 @@ namespace MarkdownEdit.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ERROR.
+        ///   Looks up a localized string similar to File not found:.
         /// </summary>
         public static string PDFExportError4 {
             get {
@@ -247,7 +247,7 @@ namespace MarkdownEdit.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No PDF reader found, please check the settings menu..
+        ///   Looks up a localized string similar to The PDF could not be opened:.
         /// </summary>
         public static string PDFExportError5 {
             get {
