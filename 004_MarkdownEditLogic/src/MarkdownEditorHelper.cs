@@ -8,6 +8,12 @@ namespace MarkdownEditLogic
 {
     public class MarkdownEditorHelper
     {
+        /// <summary>
+        /// A Markdown image link. The alternate text ends at the first ']', so two links on a line
+        /// are two matches; the filename group ends at a blank or at the closing bracket.
+        /// </summary>
+        public static readonly Regex ImageLinkRegex = new Regex(@"\!\[[^\]]*]\((?<filename>(?:[^\s()]|\([^\s()]*\))*) ?.*?\)");
+
         public static String GenerateDateString()
         {
             string s = DateTime.Now.ToShortDateString() + " - " + DateTime.Now.ToShortTimeString();
@@ -169,7 +175,7 @@ namespace MarkdownEditLogic
         {
             List<string> files = new List<string>();
 
-            Regex mkdRx = new Regex(@"\!\[[^\]]*]\((?<filename>(?:[^\s()]|\([^\s()]*\))*) ?.*?\)");
+            Regex mkdRx = ImageLinkRegex;
 
             foreach (Match match in mkdRx.Matches(content))
             {

@@ -338,9 +338,8 @@ namespace InformationManagerWin
             {
                 if (textFromOffendingLine.Length > i && textFromOffendingLine[i] == '!')
                 {
-                    // The file name ends at a blank or at the closing bracket. It is resolved
-                    // relative to the document's save path.
-                    var regex = new Regex(@"\!\[[^\]]*]\((?<filename>(?:[^\s()]|\([^\s()]*\))*) ?.*?\)");
+                    // The file name is resolved relative to the document's save path.
+                    var regex = MarkdownEditorHelper.ImageLinkRegex;
                     textFromOffendingLine = textFromOffendingLine.Substring(i);
                     var imageFilename = regex.Match(textFromOffendingLine).Groups["filename"].Value;
 

@@ -12,10 +12,9 @@ namespace MarkdownEdit.Markdown
 	public class InlineImageElementGenerator : VisualLineElementGenerator
 	{
 		/// <summary>
-		/// The alternate text ends at the first ']', so two links on a line are two matches. The
-		/// filename group ends at a blank or at the closing bracket.
+		/// The same image links that the preview copies.
 		/// </summary>
-		private static readonly Regex _imageRegEx = new Regex(@"\!\[[^\]]*]\((?<filename>(?:[^\s()]|\([^\s()]*\))*) ?.*?\)");
+		private static readonly Regex _imageRegEx = MarkdownEditorHelper.ImageLinkRegex;
 
 		private EditorLogic _logic;
 
