@@ -75,10 +75,10 @@ namespace GardaTra.Controls {
             InsertPlaceholder(Resources.PlaceholderPageNumbers);
         }
         private void toolBtnPath_Click(object sender, EventArgs e) {
-            InsertPlaceholder(Resources.PlatholderPath);
+            InsertPlaceholder(Resources.PlaceholderPath);
         }
         private void toolBtnFilename_Click(object sender, EventArgs e) {
-            InsertPlaceholder(Resources.PlathholderFilename);
+            InsertPlaceholder(Resources.PlaceholderFilename);
         }
         private void toolBtnDate_Click(object sender, EventArgs e) {
             InsertPlaceholder(Resources.PlaceholderDate);

@@ -78,13 +78,13 @@ namespace GardaTra.Controls
 
     private void btnLeftBorderOptions_Click(object sender, EventArgs e)
     {
-      UI.LeftBorder b = new UI.LeftBorder();
-      b.LeftBorderOptions = _leftBorderOptions;
-      if (b.ShowDialog(this) == DialogResult.OK)
+      UI.LeftBorder leftBorder = new UI.LeftBorder();
+      leftBorder.LeftBorderOptions = _leftBorderOptions;
+      if (leftBorder.ShowDialog(this) == DialogResult.OK)
       {
-        _leftBorderOptions = b.LeftBorderOptions;
+        _leftBorderOptions = leftBorder.LeftBorderOptions;
       }
-      b.Dispose();
+      leftBorder.Dispose();
     }
 
     private void CreateDocInfos()

@@ -170,8 +170,7 @@ namespace GardaTra.Logic
         /// </summary>
         public static List<XRect> GetRectsForArticleColumns(List<ArticleProperties> articleColumns)
         {
-            List<XRect> articleWidthForPrint = new List<XRect>(articleColumns.Count);
-            return articleWidthForPrint;
+            return new List<XRect>(articleColumns.Count);
         }
 
         /// <summary>

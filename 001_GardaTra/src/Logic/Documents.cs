@@ -140,7 +140,7 @@ namespace GardaTra.Logic
                     {
                         // The punch mark is placed at half of each page's own height, so mixed
                         // page sizes each get a centred mark.
-                        XUnit yValue = (XUnit)page.Height / 2; //y value for both points
+                        XUnit yValue = page.Height / 2; //y value for both points
                         XPoint s_point = new XPoint(xValue, yValue);
                         XPoint e_point = new XPoint(xValue1, yValue);
                         XGraphics gfxF = XGraphics.FromPdfPage(page);
@@ -164,8 +164,8 @@ namespace GardaTra.Logic
                     XPoint[] marks = Composition.GetFoldMarksPoints(LeftBorderOptions.PrintFoldMarks);
                     XPen greyStrokePen = new XPen(XColors.DarkGray);
                     //this.PageSize allows for a maximum of A4 Format
-                    XUnit a4Height = (XUnit)"297mm";
-                    XUnit a4Width = (XUnit)"210mm";
+                    XUnit a4Height = "297mm";
+                    XUnit a4Width = "210mm";
 
                     foreach (PdfPage page in pdfPages)
                     {
@@ -199,16 +199,16 @@ namespace GardaTra.Logic
                     XFont fontL = new XFont("Verdana", 8);
                     // x is half the left border, so the rotated text is centred in the margin.
                     // With the default 25mm it sits 12.5mm from the edge.
-                    XUnit x = (XUnit)((BorderLeft / 2).ToString(CultureInfo.InvariantCulture) + "mm");
-                    XUnit y = (XUnit)(BorderBottom.ToString(CultureInfo.InvariantCulture) + "mm");
+                    XUnit x = (BorderLeft / 2).ToString(CultureInfo.InvariantCulture) + "mm";
+                    XUnit y = BorderBottom.ToString(CultureInfo.InvariantCulture) + "mm";
                     XUnit boxWidth = fontL.Height;
-                    XUnit boxHeigth = (XUnit)((BorderTop + BorderBottom).ToString(CultureInfo.InvariantCulture) + "mm");
+                    XUnit bordersHeight = (BorderTop + BorderBottom).ToString(CultureInfo.InvariantCulture) + "mm";
                     for (int i = 0; i < pdfPages.Count; i++)
                     {
                         PdfPage page = pdfPages[i];
                         // The text box spans the page height minus the top and bottom borders, so
                         // the side text stays inside the margins.
-                        XUnit boxHeightForPage = (XUnit)(page.Height - boxHeigth);
+                        XUnit boxHeightForPage = page.Height - bordersHeight;
                         XGraphics gfx = XGraphics.FromPdfPage(page);
                         // Rotates by -90° around the page centre, then shifts so that the page
                         // origin maps to the rotated top-left. The drawing rectangle is then given
@@ -282,9 +282,9 @@ namespace GardaTra.Logic
                 PdfPages pdfPages = this.pdfDocument.Pages;
                 if (pdfPages.Count > 0)
                 {
-                    XUnit width_of_borders = (XUnit)(20 + "mm");
-                    XUnit distance_of_footer_to_border_left = (XUnit)(10 + "mm");
-                    XUnit footer_box_height = (XUnit)((BorderBottom * 0.75).ToString(CultureInfo.InvariantCulture) + "mm");
+                    XUnit width_of_borders = "20mm";
+                    XUnit distance_of_footer_to_border_left = "10mm";
+                    XUnit footer_box_height = (BorderBottom * 0.75).ToString(CultureInfo.InvariantCulture) + "mm";
                     XFont footer_font = new XFont("Verdana", 9);
                     string footer_content = "";
                     for (int i = 0; i < pdfPages.Count; i++)
@@ -292,14 +292,14 @@ namespace GardaTra.Logic
                         // The box width is the page width minus 20mm. The left and right parts get
                         // 20% each and the middle gets the remaining 60%. With A4 (190mm box) that
                         // is 38/114/38mm.
-                        XUnit footer_box_width = (XUnit)(pdfPages[i].Width - width_of_borders);
-                        XUnit pos1 = (XUnit)(0.2 * footer_box_width);
-                        XUnit pos2 = (XUnit)(0.2 * footer_box_width);
-                        XUnit pos3 = (XUnit)(footer_box_width - pos1 - pos2);
+                        XUnit footer_box_width = pdfPages[i].Width - width_of_borders;
+                        XUnit pos1 = 0.2 * footer_box_width;
+                        XUnit pos2 = 0.2 * footer_box_width;
+                        XUnit pos3 = footer_box_width - pos1 - pos2;
                         // Places the footer box 0.75 × BorderBottom above the bottom page edge.
                         // With the default 20mm that is 15mm. The 0.375 is in points, not
                         // millimetres.
-                        XUnit footer_heigth = (XUnit)(pdfPages[i].Height - footer_box_height - (1.5f / 4));
+                        XUnit footer_top = (XUnit)(pdfPages[i].Height - footer_box_height - (1.5f / 4));
 
 
                         XGraphics gfxF = XGraphics.FromPdfPage(pdfPages[i]);
@@ -310,21 +310,21 @@ namespace GardaTra.Logic
                         {
                             footer_content = ReplacePlaceholder(Footer.TextLeft, i + 1, pdfPages.Count);
                             stringFormatter.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Left;
-                            stringFormatter.DrawString(footer_content, footer_font, XBrushes.Black, new XRect(distance_of_footer_to_border_left, footer_heigth, pos1, footer_box_height), XStringFormats.TopLeft);
+                            stringFormatter.DrawString(footer_content, footer_font, XBrushes.Black, new XRect(distance_of_footer_to_border_left, footer_top, pos1, footer_box_height), XStringFormats.TopLeft);
                         }
 
                         if (!string.IsNullOrEmpty(Footer.TextMiddle))
                         {
                             footer_content = ReplacePlaceholder(Footer.TextMiddle, i + 1, pdfPages.Count);
                             stringFormatter.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Center;
-                            stringFormatter.DrawString(footer_content, footer_font, XBrushes.Black, new XRect(distance_of_footer_to_border_left + pos1, footer_heigth, pos3, footer_box_height), XStringFormats.TopLeft);
+                            stringFormatter.DrawString(footer_content, footer_font, XBrushes.Black, new XRect(distance_of_footer_to_border_left + pos1, footer_top, pos3, footer_box_height), XStringFormats.TopLeft);
                         }
 
                         if (!string.IsNullOrEmpty(Footer.TextRight))
                         {
                             footer_content = ReplacePlaceholder(Footer.TextRight, i + 1, pdfPages.Count);
                             stringFormatter.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Right;
-                            stringFormatter.DrawString(footer_content, footer_font, XBrushes.Black, new XRect(distance_of_footer_to_border_left + pos1 + pos3, footer_heigth, pos2, footer_box_height), XStringFormats.TopLeft);
+                            stringFormatter.DrawString(footer_content, footer_font, XBrushes.Black, new XRect(distance_of_footer_to_border_left + pos1 + pos3, footer_top, pos2, footer_box_height), XStringFormats.TopLeft);
                         }
 
                         gfxF.Dispose();
@@ -340,47 +340,47 @@ namespace GardaTra.Logic
                 PdfPages pdfPages = this.pdfDocument.Pages;
                 if (pdfPages.Count > 0)
                 {
-                    XUnit width_of_borders = (XUnit)(20 + "mm");
-                    XUnit distance_of_footer_to_border_left = (XUnit)(10 + "mm");
-                    XUnit footer_box_height = (XUnit)((BorderTop * 0.7).ToString(CultureInfo.InvariantCulture) + "mm");
+                    XUnit width_of_borders = "20mm";
+                    XUnit distance_of_header_to_border_left = "10mm";
+                    XUnit header_box_height = (BorderTop * 0.7).ToString(CultureInfo.InvariantCulture) + "mm";
 
                     // Centres the header box vertically within the top border. With BorderTop 20
                     // the box is 14mm high and starts 3mm from the top.
-                    XUnit resting_space_of_header_bottom_part = (XUnit)(((XUnit)(BorderTop.ToString(CultureInfo.InvariantCulture) + "mm") - footer_box_height) / 2);
-                    XFont footer_font = new XFont("Verdana", 9);
-                    string footer_content = "";
+                    XUnit resting_space_of_header_bottom_part = (XUnit)(((XUnit)(BorderTop.ToString(CultureInfo.InvariantCulture) + "mm") - header_box_height) / 2);
+                    XFont header_font = new XFont("Verdana", 9);
+                    string header_content = "";
                     for (int i = 0; i < pdfPages.Count; i++)
                     {
-                        XUnit footer_box_width = (XUnit)(pdfPages[i].Width - width_of_borders);
+                        XUnit header_box_width = pdfPages[i].Width - width_of_borders;
 
-                        XUnit pos1 = (XUnit)(0.2 * footer_box_width);
-                        XUnit pos2 = (XUnit)(0.2 * footer_box_width);
-                        XUnit pos3 = (XUnit)(footer_box_width - pos1 - pos2);
+                        XUnit pos1 = 0.2 * header_box_width;
+                        XUnit pos2 = 0.2 * header_box_width;
+                        XUnit pos3 = header_box_width - pos1 - pos2;
 
 
                         XGraphics gfxF = XGraphics.FromPdfPage(pdfPages[i]);
                         PdfSharp.Drawing.Layout.XTextFormatter stringFormatter = new PdfSharp.Drawing.Layout.XTextFormatter(gfxF);
-                        stringFormatter.Font = footer_font;
+                        stringFormatter.Font = header_font;
 
                         if (!string.IsNullOrEmpty(Header.TextLeft))
                         {
-                            footer_content = ReplacePlaceholder(Header.TextLeft, i + 1, pdfPages.Count);
+                            header_content = ReplacePlaceholder(Header.TextLeft, i + 1, pdfPages.Count);
                             stringFormatter.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Left;
-                            stringFormatter.DrawString(footer_content, footer_font, XBrushes.Black, new XRect(distance_of_footer_to_border_left, resting_space_of_header_bottom_part, pos1, footer_box_height), XStringFormats.TopLeft);
+                            stringFormatter.DrawString(header_content, header_font, XBrushes.Black, new XRect(distance_of_header_to_border_left, resting_space_of_header_bottom_part, pos1, header_box_height), XStringFormats.TopLeft);
                         }
 
                         if (!string.IsNullOrEmpty(Header.TextMiddle))
                         {
-                            footer_content = ReplacePlaceholder(Header.TextMiddle, i + 1, pdfPages.Count);
+                            header_content = ReplacePlaceholder(Header.TextMiddle, i + 1, pdfPages.Count);
                             stringFormatter.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Center;
-                            stringFormatter.DrawString(footer_content, footer_font, XBrushes.Black, new XRect(distance_of_footer_to_border_left + pos1, resting_space_of_header_bottom_part, pos3, footer_box_height), XStringFormats.TopLeft);
+                            stringFormatter.DrawString(header_content, header_font, XBrushes.Black, new XRect(distance_of_header_to_border_left + pos1, resting_space_of_header_bottom_part, pos3, header_box_height), XStringFormats.TopLeft);
                         }
 
                         if (!string.IsNullOrEmpty(Header.TextRight))
                         {
-                            footer_content = ReplacePlaceholder(Header.TextRight, i + 1, pdfPages.Count);
+                            header_content = ReplacePlaceholder(Header.TextRight, i + 1, pdfPages.Count);
                             stringFormatter.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Right;
-                            stringFormatter.DrawString(footer_content, footer_font, XBrushes.Black, new XRect(distance_of_footer_to_border_left + pos1 + pos3, resting_space_of_header_bottom_part, pos2, footer_box_height), XStringFormats.TopLeft);
+                            stringFormatter.DrawString(header_content, header_font, XBrushes.Black, new XRect(distance_of_header_to_border_left + pos1 + pos3, resting_space_of_header_bottom_part, pos2, header_box_height), XStringFormats.TopLeft);
                         }
 
                         gfxF.Dispose();
@@ -413,8 +413,8 @@ namespace GardaTra.Logic
             // Path.GetFullPath resolves a relative name against the current directory.
             if (!string.IsNullOrWhiteSpace(DocInfos.Filename))
             {
-                strReplacedPlaceholders = strReplacedPlaceholders.Replace(Properties.Resources.PlathholderFilename, Path.GetFileName(DocInfos.Filename));
-                strReplacedPlaceholders = strReplacedPlaceholders.Replace(Properties.Resources.PlatholderPath, Path.GetFullPath(DocInfos.Filename));
+                strReplacedPlaceholders = strReplacedPlaceholders.Replace(Properties.Resources.PlaceholderFilename, Path.GetFileName(DocInfos.Filename));
+                strReplacedPlaceholders = strReplacedPlaceholders.Replace(Properties.Resources.PlaceholderPath, Path.GetFullPath(DocInfos.Filename));
             }
             return strReplacedPlaceholders;
         }
@@ -611,7 +611,7 @@ namespace GardaTra.Logic
             }
             try
             {
-                Uri test_url = new Uri(path);
+                new Uri(path);
                 return true;
             }
             catch (Exception)

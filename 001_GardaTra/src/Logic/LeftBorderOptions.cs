@@ -62,13 +62,11 @@ namespace GardaTra.Logic
             }
 
             XmlElement printpunchermark = leftBorderOpt["printpunchermark"];
-            string val = "false";
             if (printpunchermark != null)
             {
-                val = printpunchermark.InnerText;
                 // Convert.ToBoolean throws FormatException on text other than true or false, so a
                 // corrupt entry aborts the read with earlier fields already applied.
-                this.PrintPuncherMark = Convert.ToBoolean(val);
+                this.PrintPuncherMark = Convert.ToBoolean(printpunchermark.InnerText);
             }
 
             XmlElement foldmarks = leftBorderOpt["foldmarks"];

@@ -77,15 +77,15 @@ namespace GardaTra.Properties
             }
         }
         
-        internal static string PlathholderFilename {
+        internal static string PlaceholderFilename {
             get {
-                return ResourceManager.GetString("PlathholderFilename", resourceCulture);
+                return ResourceManager.GetString("PlaceholderFilename", resourceCulture);
             }
         }
         
-        internal static string PlatholderPath {
+        internal static string PlaceholderPath {
             get {
-                return ResourceManager.GetString("PlatholderPath", resourceCulture);
+                return ResourceManager.GetString("PlaceholderPath", resourceCulture);
             }
         }
         

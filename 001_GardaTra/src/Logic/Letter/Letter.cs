@@ -365,7 +365,7 @@ namespace GardaTra.Logic.Letter
                 XRect startRect = rectDraw;
                 // Lines are wrapped to the box width first, then drawn one per font height.
                 IList<string> lines = GetTextAsLines(Content, rectDraw.Width, font);
-                foreach (string a in lines)
+                foreach (string line in lines)
                 {
                     //Prüfen ob es auf eine neue Seite gehen muss
                     if (rectDraw.Top > (startRect.Top + startRect.Height))
@@ -378,7 +378,7 @@ namespace GardaTra.Logic.Letter
                         rectDraw = Composition.GetRectForContentPositionFurtherPages(DINType);
                         startRect = rectDraw;
                     }
-                    gfx.DrawString(a, font, XBrushes.Black, rectDraw, XStringFormats.TopLeft);
+                    gfx.DrawString(line, font, XBrushes.Black, rectDraw, XStringFormats.TopLeft);
                     // The height is kept while moving down, so the bottom test uses startRect
                     // instead.
                     rectDraw = new XRect(rectDraw.Left, rectDraw.Top + font.Height, rectDraw.Width, rectDraw.Height);

@@ -30,7 +30,7 @@ namespace GardaTra.Logic.Letter.Invoice
         public ArticleProperties ArticleProperty
         {
             get { return articleProperty; }
-            // Setting the property resets Approtion to the default for that column, overwriting
+            // Setting the property resets Apportion to the default for that column, overwriting
             // any custom share.
             set
             {
@@ -43,9 +43,9 @@ namespace GardaTra.Logic.Letter.Invoice
         /// </summary>
         public string Text { get; set; }
         /// <summary>
-        /// Gets or sets the approtion.
+        /// Gets or sets the apportion.
         /// </summary>
-        public double Approtion { get; set; }
+        public double Apportion { get; set; }
         /// <summary>
         /// Gets or sets the width.
         /// </summary>
@@ -69,18 +69,18 @@ namespace GardaTra.Logic.Letter.Invoice
         /// </summary>
         /// <param name="articleProperty">The article property.</param>
         /// <param name="text">The text.</param>
-        /// <param name="approtion">The approtion.</param>
-        /// <exception cref="System.ArgumentOutOfRangeException">approtion - The value for approtion must be between 0 and 1</exception>
-        public ArticleColumnHeader(ArticleProperties articleProperty, string text, double approtion)
+        /// <param name="apportion">The apportion.</param>
+        /// <exception cref="System.ArgumentOutOfRangeException">apportion - The value for apportion must be between 0 and 1</exception>
+        public ArticleColumnHeader(ArticleProperties articleProperty, string text, double apportion)
             : this(articleProperty, text)
         {
             // Valid shares run from 0 to 1 inclusive; the default share has already been set and
             // is replaced only if the check passes.
-            if (approtion > 1 || approtion < 0)
+            if (apportion > 1 || apportion < 0)
             {
-                throw new ArgumentOutOfRangeException("approtion", "The value for approtion must be between 0 and 1");
+                throw new ArgumentOutOfRangeException("apportion", "The value for apportion must be between 0 and 1");
             }
-            Approtion = approtion;
+            Apportion = apportion;
         }
 
         /// <summary>
@@ -92,36 +92,36 @@ namespace GardaTra.Logic.Letter.Invoice
             switch (articleProperties)
             {
                 case ArticleProperties.PositionNumber:
-                    Approtion = wPositionNumber;
+                    Apportion = wPositionNumber;
                     break;
                 case ArticleProperties.ArticleNumber:
-                    Approtion = wArticleNumber;
+                    Apportion = wArticleNumber;
                     break;
                 case ArticleProperties.Name:
-                    Approtion = wName;
+                    Apportion = wName;
                     break;
                 case ArticleProperties.Description:
-                    Approtion = wDescription;
+                    Apportion = wDescription;
                     break;
                 case ArticleProperties.Amount:
-                    Approtion = wAmount;
+                    Apportion = wAmount;
                     break;
                 case ArticleProperties.Unit:
-                    Approtion = wUnit;
+                    Apportion = wUnit;
                     break;
                 case ArticleProperties.UnitPrice:
-                    Approtion = wUnitPrice;
+                    Apportion = wUnitPrice;
                     break;
                 case ArticleProperties.TotalPrice:
-                    Approtion = wTotalPrice;
+                    Apportion = wTotalPrice;
                     break;
                 case ArticleProperties.Tax:
-                    Approtion = wTax;
+                    Apportion = wTax;
                     break;
                 case ArticleProperties.TaxMoney:
-                    Approtion = wTaxMoney;
+                    Apportion = wTaxMoney;
                     break;
-                // Unknown values leave Approtion unchanged, which is 0 on a new instance.
+                // Unknown values leave Apportion unchanged, which is 0 on a new instance.
                 default:
                     break;
             }

@@ -20,10 +20,10 @@ namespace GardaTra.Logic.Letter.Invoice
         #region Properties
         #region Module properties
         public string InvoiceNo { get; set; }
-        public string OrdnerNo { get; set; }
+        public string OrderNo { get; set; }
         public string InvoiceDate { get; set; }
         public string DeliveryDate { get; set; }
-        public string FincanceOffice { get; set; }
+        public string FinanceOffice { get; set; }
         public string TaxNo { get; set; }
         public TextValuePair SubTotal { get; set; }
         public TextValuePair Total { get; set; }
@@ -88,7 +88,7 @@ namespace GardaTra.Logic.Letter.Invoice
         {
             try
             {
-                AssignInfoTextes();
+                AssignInfoTexts();
                 CreateGeneralLetterContent();
 
                 //Invoice specific Items
@@ -103,7 +103,7 @@ namespace GardaTra.Logic.Letter.Invoice
                 DrawingDeliveryNote();
                 DrawingBusinessInfos();
                 DrawingBankAccountData();
-                DrawingAddtionalNotes();
+                DrawingAdditionalNotes();
 
                 DrawingToPDF();
 
@@ -149,7 +149,7 @@ namespace GardaTra.Logic.Letter.Invoice
                 // Apportions must be normalised before the widths are computed, and widths must
                 // exist before CreateFont, because CreateFont shrinks the font until each header
                 // text fits its column width.
-                CalculateApprotionOfColumns();
+                CalculateApportionOfColumns();
                 CalculateWidthOfColumns();
 
                 PdfPage page = pdfDocument.Pages[currentPage];
@@ -166,10 +166,9 @@ namespace GardaTra.Logic.Letter.Invoice
                 XFont descriptionFont = new XFont("Verdana", fontSize, XFontStyleEx.BoldItalic);
 
                 //Margin-Left of PDF page
-                XUnit left = (XUnit)"25mm";
+                XUnit left = "25mm";
 
-                Composition.GetRectForSubjectPosition(DINType);
-                XUnit distance = (XUnit)"16.92mm";
+                XUnit distance = "16.92mm";
                 // The header row begins 16.92 mm below the subject position.
                 top = top + distance;
 
@@ -246,8 +245,8 @@ namespace GardaTra.Logic.Letter.Invoice
                 int descriptionLinesCount = 0;
 
                 //Margin-Left of PDF page
-                XUnit left = (XUnit)"25mm";
-                XUnit top = (XUnit)rowBottom;
+                XUnit left = "25mm";
+                XUnit top = rowBottom;
 
                 foreach (Article article in Articles)
                 {
@@ -368,7 +367,7 @@ namespace GardaTra.Logic.Letter.Invoice
                     gfx.DrawLine(pen, start, end);
 
                     //Next line
-                    left = (XUnit)"25mm";
+                    left = "25mm";
                     // top advances by the same height that was used for rowBottom, so the next row
                     // starts at this row's separator line.
                     top += normalFont.Height + (descriptionLinesCount * descriptionFont.Height) + rowDistance + 1;
@@ -395,31 +394,31 @@ namespace GardaTra.Logic.Letter.Invoice
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
 
-                XFont boldFont = CreateFont("Verdana", 11, XFontStyleEx.Regular);
+                XFont normalFont = CreateFont("Verdana", 11, XFontStyleEx.Regular);
 
-                XUnit top = (XUnit)rowBottom;
+                XUnit top = rowBottom;
 
-                XUnit pageRight = (XUnit)(BorderRight.ToString(CultureInfo.InvariantCulture) + "mm");
-                XUnit pageWidth = (XUnit)"210mm";
+                XUnit pageRight = BorderRight.ToString(CultureInfo.InvariantCulture) + "mm";
+                XUnit pageWidth = "210mm";
                 // Example: a BorderRight of 20 puts the right edge at 210 - 20 = 190 mm. The value
                 // then starts at 190 mm minus the width of the last column.
                 XUnit rightSpace = pageWidth - pageRight;
 
                 XUnit left = rightSpace - lastColumn.Width;
 
-                XSize subTotalText = Documents.MeasureString(SubTotal.Text, boldFont);
+                XSize subTotalText = Documents.MeasureString(SubTotal.Text, normalFont);
                 XUnit subTotalPosLeft = left - subTotalText.Width - rowDistance;
 
-                XRect rect = new XRect(left, top, lastColumn.Width, boldFont.Height);
-                XRect rectTotalText = new XRect(subTotalPosLeft, top, subTotalText.Width, boldFont.Height);
+                XRect rect = new XRect(left, top, lastColumn.Width, normalFont.Height);
+                XRect rectTotalText = new XRect(subTotalPosLeft, top, subTotalText.Width, normalFont.Height);
 
-                gfx.DrawString(SubTotal.Value, boldFont, XBrushes.Black, rect, XStringFormats.TopLeft);
-                gfx.DrawString(SubTotal.Text, boldFont, XBrushes.Black, rectTotalText, XStringFormats.TopLeft);
+                gfx.DrawString(SubTotal.Value, normalFont, XBrushes.Black, rect, XStringFormats.TopLeft);
+                gfx.DrawString(SubTotal.Text, normalFont, XBrushes.Black, rectTotalText, XStringFormats.TopLeft);
 
                 gfx.Dispose();
 
                 // The next summary line begins directly beneath this one.
-                rowBottom += boldFont.Height;
+                rowBottom += normalFont.Height;
             }
         }
 
@@ -434,31 +433,31 @@ namespace GardaTra.Logic.Letter.Invoice
                 PdfPage page = pdfDocument.Pages[currentPage];
                 gfx = XGraphics.FromPdfPage(page);
 
-                XFont boldFont = CreateFont("Verdana", 11, XFontStyleEx.Regular);
+                XFont normalFont = CreateFont("Verdana", 11, XFontStyleEx.Regular);
 
-                XUnit top = (XUnit)rowBottom;
+                XUnit top = rowBottom;
 
-                XUnit pageRight = (XUnit)(BorderRight.ToString(CultureInfo.InvariantCulture) + "mm");
-                XUnit pageWidth = (XUnit)"210mm";
+                XUnit pageRight = BorderRight.ToString(CultureInfo.InvariantCulture) + "mm";
+                XUnit pageWidth = "210mm";
                 XUnit rightSpace = pageWidth - pageRight;
 
                 XUnit left = rightSpace - lastColumn.Width;
 
                 // Write the Tax Text left to the Tax
-                XSize taxText = Documents.MeasureString(Tax.Text, boldFont);
+                XSize taxText = Documents.MeasureString(Tax.Text, normalFont);
 
                 XUnit taxPosLeft = left - taxText.Width - rowDistance;
 
-                XRect rect = new XRect(left, top, lastColumn.Width, boldFont.Height);
-                XRect rectTaxText = new XRect(taxPosLeft, top, taxText.Width, boldFont.Height);
+                XRect rect = new XRect(left, top, lastColumn.Width, normalFont.Height);
+                XRect rectTaxText = new XRect(taxPosLeft, top, taxText.Width, normalFont.Height);
 
-                gfx.DrawString(Tax.Value, boldFont, XBrushes.Black, rect, XStringFormats.TopLeft);
+                gfx.DrawString(Tax.Value, normalFont, XBrushes.Black, rect, XStringFormats.TopLeft);
 
-                gfx.DrawString(Tax.Text, boldFont, XBrushes.Black, rectTaxText, XStringFormats.TopLeft);
+                gfx.DrawString(Tax.Text, normalFont, XBrushes.Black, rectTaxText, XStringFormats.TopLeft);
 
                 gfx.Dispose();
 
-                rowBottom += boldFont.Height;
+                rowBottom += normalFont.Height;
             }
         }
 
@@ -475,10 +474,10 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 XFont totalFont = CreateFont("Verdana", 11, XFontStyleEx.Bold);
 
-                XUnit top = (XUnit)rowBottom;
+                XUnit top = rowBottom;
 
-                XUnit pageRight = (XUnit)(BorderRight.ToString(CultureInfo.InvariantCulture) + "mm");
-                XUnit pageWidth = (XUnit)"210mm";
+                XUnit pageRight = BorderRight.ToString(CultureInfo.InvariantCulture) + "mm";
+                XUnit pageWidth = "210mm";
                 XUnit rightSpace = pageWidth - pageRight;
 
                 XUnit left = rightSpace - lastColumn.Width;
@@ -571,7 +570,7 @@ namespace GardaTra.Logic.Letter.Invoice
         /// Each note is preceded by a rowDistance gap, even when the note is empty and nothing is
         /// drawn.
         /// </summary>
-        private void DrawingAddtionalNotes()
+        private void DrawingAdditionalNotes()
         {
             rowBottom += rowDistance;
 
@@ -598,11 +597,11 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 XFont normalFont = new XFont("Verdana", rowDistance, XFontStyleEx.Regular);
 
-                XUnit top = (XUnit)rowBottom;
+                XUnit top = rowBottom;
 
-                XUnit left = (XUnit)(BorderLeft.ToString(CultureInfo.InvariantCulture) + "mm");
-                XUnit pageRight = (XUnit)(BorderRight.ToString(CultureInfo.InvariantCulture) + "mm");
-                XUnit pageWidth = (XUnit)"210mm";
+                XUnit left = BorderLeft.ToString(CultureInfo.InvariantCulture) + "mm";
+                XUnit pageRight = BorderRight.ToString(CultureInfo.InvariantCulture) + "mm";
+                XUnit pageWidth = "210mm";
                 // Example: a BorderLeft of 25 and a BorderRight of 20 give 210 - 25 - 20 = 165 mm
                 // of line width.
                 XUnit rightSpace = pageWidth - left - pageRight;
@@ -648,9 +647,9 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 XFont normalFont = new XFont("Verdana", rowDistance, XFontStyleEx.Regular);
 
-                XUnit top = (XUnit)rowBottom;
+                XUnit top = rowBottom;
 
-                XUnit left = (XUnit)(BorderLeft.ToString(CultureInfo.InvariantCulture) + "mm");
+                XUnit left = BorderLeft.ToString(CultureInfo.InvariantCulture) + "mm";
 
                 XSize strTextLength = Documents.MeasureString(strDraw.Text, normalFont);
                 XSize strValueLength = Documents.MeasureString(strDraw.Value, normalFont);
@@ -682,9 +681,9 @@ namespace GardaTra.Logic.Letter.Invoice
 
                 XFont normalFont = new XFont("Verdana", rowDistance, XFontStyleEx.Regular);
 
-                XUnit top = (XUnit)rowBottom;
+                XUnit top = rowBottom;
 
-                XUnit left = (XUnit)(BorderLeft.ToString(CultureInfo.InvariantCulture) + "mm");
+                XUnit left = BorderLeft.ToString(CultureInfo.InvariantCulture) + "mm";
 
                 XSize strLength = Documents.MeasureString(strDraw, normalFont);
 
@@ -702,11 +701,9 @@ namespace GardaTra.Logic.Letter.Invoice
         /// Scales all column apportions so they add up to at most 1 and within 0.01 of it. Each
         /// column keeps its share relative to the others.
         /// </summary>
-        private void CalculateApprotionOfColumns()
+        private void CalculateApportionOfColumns()
         {
-            double dApportionCumulation = 0;
-
-            dApportionCumulation = ArticleColumns.Sum(e => e.Approtion);
+            double dApportionCumulation = ArticleColumns.Sum(e => e.Apportion);
 
             if (dApportionCumulation > 1)
             {
@@ -719,14 +716,12 @@ namespace GardaTra.Logic.Letter.Invoice
             //Auto correct up-rounded apportion double values 
             while (dToDistribution > 0.01)
             {
-                dApportionCumulation = 0;
-
                 foreach (ArticleColumnHeader column in ArticleColumns)
                 {
-                    column.Approtion = column.Approtion + (dToDistribution * column.Approtion);
+                    column.Apportion = column.Apportion + (dToDistribution * column.Apportion);
                 }
 
-                dApportionCumulation = ArticleColumns.Sum(e => e.Approtion);
+                dApportionCumulation = ArticleColumns.Sum(e => e.Apportion);
 
                 dToDistribution = 1 - dApportionCumulation;
             }
@@ -744,13 +739,13 @@ namespace GardaTra.Logic.Letter.Invoice
         /// </summary>
         private void CalculateWidthOfColumns()
         {
-            XUnit left = (XUnit)"25mm";
-            XUnit right = (XUnit)"20mm";
+            XUnit left = "25mm";
+            XUnit right = "20mm";
             XUnit distWidth = (XUnit)"210mm" - left - right;
 
             foreach (ArticleColumnHeader column in ArticleColumns)
             {
-                column.Width = distWidth * column.Approtion;
+                column.Width = distWidth * column.Apportion;
             }
         }
 
@@ -765,7 +760,7 @@ namespace GardaTra.Logic.Letter.Invoice
                 return ArticleColumns.Last();
             }
             ArticleColumnHeader column = new ArticleColumnHeader(ArticleProperties.TotalPrice, "");
-            column.Width = ((XUnit)"210mm" - (XUnit)"25mm" - (XUnit)"20mm") * column.Approtion;
+            column.Width = ((XUnit)"210mm" - (XUnit)"25mm" - (XUnit)"20mm") * column.Apportion;
             return column;
         }
 
@@ -817,9 +812,7 @@ namespace GardaTra.Logic.Letter.Invoice
         {
             ArticleColumnHeader namecolumn = ArticleColumns.Find(e => e.ArticleProperty == ArticleProperties.Name);
 
-            int iRowCount = Documents.GetTextAsLines(description, namecolumn.Width, font).Count;
-
-            return iRowCount;
+            return Documents.GetTextAsLines(description, namecolumn.Width, font).Count;
         }
 
         /// <summary>
@@ -858,14 +851,14 @@ namespace GardaTra.Logic.Letter.Invoice
         /// The letter layout shows these values in its info block. They must be assigned before
         /// CreateGeneralLetterContent draws it.
         /// </summary>
-        private void AssignInfoTextes()
+        private void AssignInfoTexts()
         {
             InfoText01 = InvoiceNo;
-            InfoText02 = OrdnerNo;
+            InfoText02 = OrderNo;
             InfoText03 = DeliveryDate;
             InfoText04 = InvoiceDate;
             InfoText05 = TaxNo;
-            InfoText06 = FincanceOffice;
+            InfoText06 = FinanceOffice;
         }
 
         /// <summary>
