@@ -43,10 +43,10 @@ namespace FTP.UI
         /// The path box starts from the profile's saved directory, and then the control reads from
         /// the server using that profile. A null argument throws here.
         /// </summary>
-        public FTPBrowser(FTPSetting _ftpSetting)
+        public FTPBrowser(FTPSetting ftpSetting)
         {
             InitializeComponent();
-            ftpSetting = _ftpSetting;
+            this.ftpSetting = ftpSetting;
             
             textFolderPath.Text = ftpSetting.Directories;
             usrCntrFTPBrowser.ReadFromFTPServer(ftpSetting);            

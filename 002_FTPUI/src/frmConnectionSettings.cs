@@ -74,10 +74,10 @@ namespace FTP.UI
 
             if (ftpProfiles.FTPProfiles.Count > 0)
             {
-                foreach (FTPSetting _ftpSetting in ftpProfiles.FTPProfiles)
+                foreach (FTPSetting ftpSetting in ftpProfiles.FTPProfiles)
                 {
-                    TreeNode ftpProfil = new TreeNode(_ftpSetting.Profilname, 1, 1);
-                    ftpProfil.Tag = _ftpSetting.UniqueID;
+                    TreeNode ftpProfil = new TreeNode(ftpSetting.Profilname, 1, 1);
+                    ftpProfil.Tag = ftpSetting.UniqueID;
                     ftpProfil.ContextMenuStrip = this.contextMenuForTreeNode;
                     
                     rootNode.Nodes.Add(ftpProfil);                    
@@ -99,8 +99,8 @@ namespace FTP.UI
         /// </summary>
         private void AddNewTreeNodeUsingLastProfile()
         {
-            TreeNode ftpProfil = new TreeNode(ftpProfiles.FTPProfiles.Last<FTPSetting>().Profilname, 1, 1);
-            ftpProfil.Tag = ftpProfiles.FTPProfiles.Last<FTPSetting>().UniqueID;
+            TreeNode ftpProfil = new TreeNode(ftpProfiles.FTPProfiles.Last().Profilname, 1, 1);
+            ftpProfil.Tag = ftpProfiles.FTPProfiles.Last().UniqueID;
             ftpProfil.ContextMenuStrip = this.contextMenuForTreeNode;
             
             rootNode.Nodes.Add(ftpProfil);
@@ -112,7 +112,7 @@ namespace FTP.UI
             
             // Handlers that fire from these field updates find the profile through the selected
             // node. That node must already be selected, so this call comes after the line above.
-            usrCntrFTPSettings.updateControl(ftpProfiles.FTPProfiles.Last<FTPSetting>());
+            usrCntrFTPSettings.updateControl(ftpProfiles.FTPProfiles.Last());
 
             usrCntrFTPSettings.TextboxProfilname.Focus();
             usrCntrFTPSettings.TextboxProfilname.SelectAll();
@@ -141,11 +141,11 @@ namespace FTP.UI
         private void toolBtnDeleteConnection_Click(object sender, EventArgs e)
         {
             
-            FTPSetting _ftpSetting = GetSelectedFTPSetting();
+            FTPSetting ftpSetting = GetSelectedFTPSetting();
 
-            if (_ftpSetting != null)
+            if (ftpSetting != null)
             {                
-                ftpProfiles.FTPProfiles.Remove(_ftpSetting);
+                ftpProfiles.FTPProfiles.Remove(ftpSetting);
                 // Removal from the list comes first, while SelectedNode still points at the
                 // deleted profile.
                 treeViewProfiles.Nodes.Remove(treeViewProfiles.SelectedNode);
@@ -165,21 +165,21 @@ namespace FTP.UI
         /// </summary>
         private void treeViewProfiles_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            FTPSetting _ftpSetting = GetSelectedFTPSetting();
+            FTPSetting ftpSetting = GetSelectedFTPSetting();
 
-            if (_ftpSetting != null)
+            if (ftpSetting != null)
             {
                 // Every assignment here can raise a change event, and each one saves the profile
                 // again with the value it already holds.
-                usrCntrFTPSettings.TextboxProfilname.Text = _ftpSetting.Profilname;
-                usrCntrFTPSettings.TextboxServername.Text = _ftpSetting.Servername;
-                usrCntrFTPSettings.TextboxUsername.Text = _ftpSetting.Username;
-                usrCntrFTPSettings.TextboxPasswort.Text = _ftpSetting.Password;
-                usrCntrFTPSettings.TextboxDirectory.Text = _ftpSetting.Directories;
-                usrCntrFTPSettings.CheckboxEncryption.Checked = _ftpSetting.SSLTLSEncryption;
-                usrCntrFTPSettings.CheckboxSFTP.Checked = _ftpSetting.SFTP;
-                usrCntrFTPSettings.CheckboxPassword.Checked = _ftpSetting.HidePasswort;
-                usrCntrFTPSettings.ComboboxNumThreads.SelectedItem = _ftpSetting.NumThreads.ToString();
+                usrCntrFTPSettings.TextboxProfilname.Text = ftpSetting.Profilname;
+                usrCntrFTPSettings.TextboxServername.Text = ftpSetting.Servername;
+                usrCntrFTPSettings.TextboxUsername.Text = ftpSetting.Username;
+                usrCntrFTPSettings.TextboxPasswort.Text = ftpSetting.Password;
+                usrCntrFTPSettings.TextboxDirectory.Text = ftpSetting.Directories;
+                usrCntrFTPSettings.CheckboxEncryption.Checked = ftpSetting.SSLTLSEncryption;
+                usrCntrFTPSettings.CheckboxSFTP.Checked = ftpSetting.SFTP;
+                usrCntrFTPSettings.CheckboxPassword.Checked = ftpSetting.HidePasswort;
+                usrCntrFTPSettings.ComboboxNumThreads.SelectedItem = ftpSetting.NumThreads.ToString();
             }
             else
             {
@@ -194,15 +194,15 @@ namespace FTP.UI
         /// </summary>
         private FTPSetting GetSelectedFTPSetting()
         {
-            FTPSetting _ftpSetting = null;
+            FTPSetting ftpSetting = null;
 
-            TreeNode nd = treeViewProfiles.SelectedNode;
-            if (nd != null && nd.Parent == rootNode)
+            TreeNode node = treeViewProfiles.SelectedNode;
+            if (node != null && node.Parent == rootNode)
             {
-                _ftpSetting = ftpProfiles.FTPProfiles.Find(x => x.UniqueID == (string)nd.Tag);
+                ftpSetting = ftpProfiles.FTPProfiles.Find(x => x.UniqueID == (string)node.Tag);
             }
 
-            return _ftpSetting;
+            return ftpSetting;
         }
 
         #endregion
@@ -228,90 +228,90 @@ namespace FTP.UI
         /// </summary>
         private void usrCntrFTPSettings_ProfilNameTextChanged(object sender, EventArgs e)
         {
-            FTPSetting _ftpSetting = GetSelectedFTPSetting();
+            FTPSetting ftpSetting = GetSelectedFTPSetting();
 
-            if (_ftpSetting != null)
+            if (ftpSetting != null)
             {
-                _ftpSetting.Profilname = usrCntrFTPSettings.TextboxProfilname.Text;
+                ftpSetting.Profilname = usrCntrFTPSettings.TextboxProfilname.Text;
                 // The tree label follows the edited name so the node and the profile stay in sync.
-                treeViewProfiles.SelectedNode.Text = _ftpSetting.Profilname;
+                treeViewProfiles.SelectedNode.Text = ftpSetting.Profilname;
                 ftpProfiles.SaveProfiles();
             }
         }
 
         private void usrCntrFTPSettings_FTPServernameTextChanged(object sender, EventArgs e)
         {
-            FTPSetting _ftpSetting = GetSelectedFTPSetting();
+            FTPSetting ftpSetting = GetSelectedFTPSetting();
 
-            if (_ftpSetting != null)
+            if (ftpSetting != null)
             {
-                _ftpSetting.Servername = usrCntrFTPSettings.TextboxServername.Text;
+                ftpSetting.Servername = usrCntrFTPSettings.TextboxServername.Text;
                 ftpProfiles.SaveProfiles();
             }
         }
 
         private void usrCntrFTPSettings_FTPUsernameTextChanged(object sender, EventArgs e)
         {
-            FTPSetting _ftpSetting = GetSelectedFTPSetting();
+            FTPSetting ftpSetting = GetSelectedFTPSetting();
 
-            if (_ftpSetting != null)
+            if (ftpSetting != null)
             {
-                _ftpSetting.Username = usrCntrFTPSettings.TextboxUsername.Text;
+                ftpSetting.Username = usrCntrFTPSettings.TextboxUsername.Text;
                 ftpProfiles.SaveProfiles();
             }
         }
 
         private void usrCntrFTPSettings_FTPPasswordTextChanged(object sender, EventArgs e)
         {
-            FTPSetting _ftpSetting = GetSelectedFTPSetting();
+            FTPSetting ftpSetting = GetSelectedFTPSetting();
 
-            if (_ftpSetting != null)
+            if (ftpSetting != null)
             {
-                _ftpSetting.Password = usrCntrFTPSettings.TextboxPasswort.Text;
+                ftpSetting.Password = usrCntrFTPSettings.TextboxPasswort.Text;
                 ftpProfiles.SaveProfiles();
             }
         }
 
         private void usrCntrFTPSettings_FTPDirectoriesTextChanged(object sender, EventArgs e)
         {
-            FTPSetting _ftpSetting = GetSelectedFTPSetting();
+            FTPSetting ftpSetting = GetSelectedFTPSetting();
 
-            if (_ftpSetting != null)
+            if (ftpSetting != null)
             {
-                _ftpSetting.Directories = usrCntrFTPSettings.TextboxDirectory.Text;
+                ftpSetting.Directories = usrCntrFTPSettings.TextboxDirectory.Text;
                 ftpProfiles.SaveProfiles();
             }
         }
 
         private void usrCntrFTPSettings_FTPSSLTLSEncryptionCheckedChanged(object sender, EventArgs e)
         {
-            FTPSetting _ftpSetting = GetSelectedFTPSetting();
+            FTPSetting ftpSetting = GetSelectedFTPSetting();
 
-            if (_ftpSetting != null)
+            if (ftpSetting != null)
             {
-                _ftpSetting.SSLTLSEncryption = usrCntrFTPSettings.CheckboxEncryption.Checked;
+                ftpSetting.SSLTLSEncryption = usrCntrFTPSettings.CheckboxEncryption.Checked;
                 ftpProfiles.SaveProfiles();
             }
         }
 
         private void usrCntrFTPSettings_SFTPCheckedChanged(object sender, EventArgs e)
         {
-            FTPSetting _ftpSetting = GetSelectedFTPSetting();
+            FTPSetting ftpSetting = GetSelectedFTPSetting();
 
-            if (_ftpSetting != null)
+            if (ftpSetting != null)
             {
-                _ftpSetting.SFTP = usrCntrFTPSettings.CheckboxSFTP.Checked;
+                ftpSetting.SFTP = usrCntrFTPSettings.CheckboxSFTP.Checked;
                 ftpProfiles.SaveProfiles();
             }
         }
 
         private void usrCntrFTPSettings_HidePasswordCheckedChanged(object sender, EventArgs e)
         {
-            FTPSetting _ftpSetting = GetSelectedFTPSetting();
+            FTPSetting ftpSetting = GetSelectedFTPSetting();
 
-            if (_ftpSetting != null)
+            if (ftpSetting != null)
             {
-                _ftpSetting.HidePasswort = usrCntrFTPSettings.CheckboxPassword.Checked;
+                ftpSetting.HidePasswort = usrCntrFTPSettings.CheckboxPassword.Checked;
                 ftpProfiles.SaveProfiles();
             }
         }

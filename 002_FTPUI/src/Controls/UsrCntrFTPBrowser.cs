@@ -80,7 +80,7 @@ namespace FTP.Controls
                 return;
             }
             string name = listFolders.SelectedItems[0].Text;
-            string folder = name == UP ? Parent(_currentDir) : Combine(_currentDir, name);
+            string folder = name == UP ? ParentFolder(_currentDir) : Combine(_currentDir, name);
             string previous = _currentDir;
             FTPSetting.Directories = folder;
             try
@@ -112,7 +112,7 @@ namespace FTP.Controls
             return folder.TrimEnd('/') + "/" + name;
         }
 
-        private static string Parent(string folder)
+        private static string ParentFolder(string folder)
         {
             string trimmed = folder.TrimEnd('/');
             int index = trimmed.LastIndexOf('/');
