@@ -134,7 +134,7 @@ namespace MarkdownEditLogic
 
             // A value falls back to its default only when its element is missing. Text that is
             // present but not a valid number or boolean reaches Convert and throws.
-            Lang = GetSetting(doc, "Lang", "undef");
+            Lang = GetSetting(doc, "Lang", Consts.LANG_UNDEF);
 
             WindowWidth = Convert.ToInt32(GetSetting(doc, "WindowWidth", DEFAULT_WINDOW_WIDTH.ToString()));
             WindowHeight = Convert.ToInt32(GetSetting(doc, "WindowHeight", DEFAULT_WINDOW_HEIGHT.ToString()));
@@ -166,7 +166,7 @@ namespace MarkdownEditLogic
 
         public static void Init()
         {
-            Lang = "undef";
+            Lang = Consts.LANG_UNDEF;
             Save();
         }
 
@@ -197,9 +197,7 @@ namespace MarkdownEditLogic
         /// </summary>
         private static string GetSettingsPath()
         {
-            string settingsfilePath = "";
-
-            settingsfilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string settingsfilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             settingsfilePath = Path.Combine(settingsfilePath, APP_NAME);
 
             if (!Directory.Exists(settingsfilePath))

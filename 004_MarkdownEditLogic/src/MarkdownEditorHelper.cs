@@ -16,9 +16,7 @@ namespace MarkdownEditLogic
 
         public static String GenerateDateString()
         {
-            string s = DateTime.Now.ToShortDateString() + " - " + DateTime.Now.ToShortTimeString();
-
-            return s;
+            return DateTime.Now.ToShortDateString() + " - " + DateTime.Now.ToShortTimeString();
         }
 
         public static string GenerateLink(String linkText, String link, String title, bool blank, string rel, bool htmlLink)
@@ -156,13 +154,13 @@ namespace MarkdownEditLogic
 
             if (url != "")
             {
-                var b = "<a href=\"" + url + "\"";
+                var anchor = "<a href=\"" + url + "\"";
                 if (target != "")
                 {
-                    b += " target=\"" + target + "\"";
+                    anchor += " target=\"" + target + "\"";
                 }
-                b += ">";
-                text = b + text + "</a>";
+                anchor += ">";
+                text = anchor + text + "</a>";
             }
 
             text = res + text + fig;
@@ -175,9 +173,7 @@ namespace MarkdownEditLogic
         {
             List<string> files = new List<string>();
 
-            Regex mkdRx = ImageLinkRegex;
-
-            foreach (Match match in mkdRx.Matches(content))
+            foreach (Match match in ImageLinkRegex.Matches(content))
             {
                 var s = match.Groups["filename"].Value.Trim();
                 files.Add(s);
@@ -251,7 +247,6 @@ namespace MarkdownEditLogic
                 foreach (string file in fileEntries)
                 {
                     var name = Path.GetFileName(file);
-                    var ext = Path.GetExtension(file);
                     res.Add(name);
                 }
             }

@@ -45,10 +45,10 @@ namespace MarkdownEditLogic
                 }
             }
 
-            res = Path.Combine(folder, "if_preview.html");
+            res = Path.Combine(folder, Consts.MD_PREVIEW_FILE);
             if (preview)
             {
-                content = AddAnchovies(content);
+                content = AddAnchors(content);
             }
 
             var template = TemplateLogic.GetTemplate(arg.Template);
@@ -64,7 +64,7 @@ namespace MarkdownEditLogic
             return Generate(arg.Content, template, false);
         }
 
-        private static string AddAnchovies(string content)
+        private static string AddAnchors(string content)
         {
             string res = "";
             var lines = content.Split(new[] {"\r\n", "\n"}, StringSplitOptions.None);

@@ -67,7 +67,7 @@ namespace MarkdownEditLogic
             byte[] destinationBytes = Encoding.Convert(sourceEncoding, encoding, bytes);
 
 
-            return encoding.GetString(destinationBytes); ;
+            return encoding.GetString(destinationBytes);
         }
 
         public static string ExtractBodyHTMLCode(string content)

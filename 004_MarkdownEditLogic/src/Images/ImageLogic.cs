@@ -71,11 +71,11 @@ namespace MarkdownEditLogic.Images
             }
             // The extension test is case-sensitive; any extension other than ".png" or ".jpg"
             // saves nothing.
-            if(Path.GetExtension(fileName) == ".png")
+            if(Path.GetExtension(fileName) == Consts.EXTENSION_PNG)
             {
                 img.Save(fileName, ImageFormat.Png);
             }
-            if (Path.GetExtension(fileName) == ".jpg")
+            if (Path.GetExtension(fileName) == Consts.EXTENSION_JPG)
             {
                 img.Save(fileName, ImageFormat.Jpeg);
             }
@@ -87,8 +87,7 @@ namespace MarkdownEditLogic.Images
 
         public Image ResizeImage(Image imgToResize, Size size)
         {
-            Bitmap b = new Bitmap(imgToResize, size);
-            return b;
+            return new Bitmap(imgToResize, size);
         }
 
         /// <summary>
@@ -112,11 +111,11 @@ namespace MarkdownEditLogic.Images
 
             Image resized = ResizeImage(img, sz);
 
-            using (MemoryStream pngMemory = new MemoryStream())
+            using (MemoryStream jpgMemory = new MemoryStream())
             {
-                resized.Save(pngMemory, ImageFormat.Jpeg);
+                resized.Save(jpgMemory, ImageFormat.Jpeg);
                 // Integer division in KB, so 1500 bytes gives 1.
-                info.JpgSize = pngMemory.Length / 1024;
+                info.JpgSize = jpgMemory.Length / 1024;
             }
             using (MemoryStream pngMemory = new MemoryStream())
             {

@@ -22,8 +22,8 @@ namespace MarkdownEditLogic.Macro
         public override void DoProcess(ref StringBuilder input)
         {
             // Uses a 24-hour clock, so 2:05:09 pm gives "14:05:09".
-            string date = string.Format("{0:HH:mm:ss}", DateTime.Now);
-            input.Replace(GetTag(), date);
+            string time = string.Format("{0:HH:mm:ss}", DateTime.Now);
+            input.Replace(GetTag(), time);
         }
 
         public override string GetDescription()

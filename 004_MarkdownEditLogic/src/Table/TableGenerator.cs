@@ -73,19 +73,19 @@ namespace MarkdownEditLogic.Table
 
             for (int i = 1; i < _model.Rows; i++)
             {
-                var l = "|";
+                var line = "|";
                 for (int j = 0; j < _model.Cols; j++)
                 {
                     if (TableModel.FillWithSpaces)
                     {
-                        l = l + FillString(_model.Model[i, j]) + "|";
+                        line = line + FillString(_model.Model[i, j]) + "|";
                     }
                     else
                     {
-                        l = l + _model.Model[i, j] + "|";
+                        line = line + _model.Model[i, j] + "|";
                     }
                 }
-                res = res + l + Environment.NewLine;
+                res = res + line + Environment.NewLine;
             }
 
             return res;

@@ -41,18 +41,18 @@ namespace MarkdownEditLogic.Upload.Pastery
                             var alttext = myMatch.Groups["alttext"].Value.Trim();
                             var title = myMatch.Groups["title"].Value.Trim();
 
-                            var m = "![" + alttext + "](" + url;
+                            var replacement = "![" + alttext + "](" + url;
 
                             if (!string.IsNullOrWhiteSpace(title))
                             {
-                                m += " \"" + title + "\")";
+                                replacement += " \"" + title + "\")";
                             }
                             else
                             {
-                                m += ")";
+                                replacement += ")";
                             }
 
-                            markdown = Regex.Replace(markdown, regex, m);
+                            markdown = Regex.Replace(markdown, regex, replacement);
                         }
                     }
                 }
@@ -69,8 +69,8 @@ namespace MarkdownEditLogic.Upload.Pastery
             var bytes = File.ReadAllBytes(localPath);
             using (var ms = new MemoryStream(bytes))
             {
-                var u = await imgur.UploadImageAnonymous(ms, "", "", "");
-                return u.Link;
+                var image = await imgur.UploadImageAnonymous(ms, "", "", "");
+                return image.Link;
             }
         }
     }
