@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-
+using MarkdownEditLogic;
 
 namespace InformationManagerWin
 {
@@ -28,7 +28,7 @@ namespace InformationManagerWin
         /// <summary>
         /// English is the result if the dialog is closed without clicking a flag.
         /// </summary>
-        private string _selectedLang = "en";
+        private string _selectedLang = Consts.LANG_EN;
         public string SelectedLang
         {
             get { return _selectedLang; }
@@ -42,7 +42,7 @@ namespace InformationManagerWin
         /// </summary>
         private void pictureGerman_Click(object sender, EventArgs e)
         {
-            _selectedLang = "de";
+            _selectedLang = Consts.LANG_DE;
             Close();
         }
 
@@ -51,7 +51,7 @@ namespace InformationManagerWin
         /// </summary>
         private void pictureEnglish_Click(object sender, EventArgs e)
         {
-            _selectedLang = "en";
+            _selectedLang = Consts.LANG_EN;
             Close();
         }
 

@@ -153,12 +153,12 @@ namespace InformationManagerWin
             string next = (AvalonEditor.CaretOffset >= AvalonEditor.Document.Text.Length) ? null
                 : AvalonEditor.Document.GetText(AvalonEditor.CaretOffset, 1);
 
-            var c = _logic.GetClosingLetter(lastKey, next);
-            if (!string.IsNullOrEmpty(c))
+            var closingLetter = _logic.GetClosingLetter(lastKey, next);
+            if (!string.IsNullOrEmpty(closingLetter))
             {
                 // The closing character goes in after the caret, and the caret then steps back one
                 // place. This leaves it between the pair, as in "(|)".
-                AvalonEditor.Document.Insert(AvalonEditor.CaretOffset, c);
+                AvalonEditor.Document.Insert(AvalonEditor.CaretOffset, closingLetter);
                 AvalonEditor.CaretOffset--;
             }
 
@@ -168,10 +168,10 @@ namespace InformationManagerWin
 
         /// <summary>
         /// Returns the character num places before the caret, or "" when the caret is closer than
-        /// num to the start. With text "&lt;di" and the caret at 3, LetterBeforeCarret(1) is "i"
+        /// num to the start. With text "&lt;di" and the caret at 3, LetterBeforeCaret(1) is "i"
         /// and (2) is "d".
         /// </summary>
-        private string LetterBeforeCarret(int num)
+        private string LetterBeforeCaret(int num)
         {
             string prev = "";
             int currentPos = AvalonEditor.CaretOffset;
@@ -240,7 +240,7 @@ namespace InformationManagerWin
                 if (previousLine.Length > 0)
                 {
                     //unordered list - remove empty item on enter
-                    if (previousLine == "- ")
+                    if (previousLine == MarkdownConsts.UNNUMBERED)
                     {
                         // Only the text of the empty item is removed. Its line break stays,
                         // leaving a blank line above the caret.
@@ -251,16 +251,16 @@ namespace InformationManagerWin
                     string first = previousLine.Substring(0, 1);
                     // The number of an ordered list item, of at most nine digits.
                     string number = new string(previousLine.TakeWhile(char.IsDigit).Take(9).ToArray());
-                    if (first == "- ".Trim())
+                    if (first == MarkdownConsts.UNNUMBERED.Trim())
                     {
-                        AvalonEditor.Document.Insert(line.Offset, "- ");
+                        AvalonEditor.Document.Insert(line.Offset, MarkdownConsts.UNNUMBERED);
                         return;
                     }
 
                     //ordered list - remove empty item on enter
                     if (first.All(char.IsDigit))
                     {
-                        var tempOrdered = number + ". ";
+                        var tempOrdered = number + MarkdownConsts.ORDERED;
                         if (previousLine == tempOrdered)
                         {
                             AvalonEditor.Document.Remove(prevLine.Offset, prevLine.Length);
@@ -269,16 +269,16 @@ namespace InformationManagerWin
                     }
 
                     //quote - remove empty item on enter
-                    if(previousLine == "> ")
+                    if(previousLine == MarkdownConsts.QUOTE)
                     {
                         AvalonEditor.Document.Remove(prevLine.Offset, prevLine.Length);
                         return;
                     }
 
                     //quote - enter new item on enter
-                    if (first == "> ".Trim())
+                    if (first == MarkdownConsts.QUOTE.Trim())
                     {
-                        AvalonEditor.Document.Insert(line.Offset, "> ");
+                        AvalonEditor.Document.Insert(line.Offset, MarkdownConsts.QUOTE);
                         return;
                     }
 
@@ -289,7 +289,7 @@ namespace InformationManagerWin
                         // fail. For example, "3. item" continues with "4. ", "10. item" with "11. ".
                         int numericValue = Convert.ToInt32(number);
                         numericValue++;
-                        AvalonEditor.Document.Insert(line.Offset, (numericValue) + ". ");
+                        AvalonEditor.Document.Insert(line.Offset, numericValue + MarkdownConsts.ORDERED);
                         return;
                     }
                 }
@@ -303,8 +303,7 @@ namespace InformationManagerWin
             if (e.KeyboardDevice.Modifiers == ModifierKeys.Control &&
                         e.Key == System.Windows.Input.Key.Space)
             {
-                string prevChar = LetterBeforeCarret(1);
-                string twoCharBefore = LetterBeforeCarret(2);
+                string prevChar = LetterBeforeCaret(1);
 
                 if (prevChar == "<")  //HTML Tag Beginning
                     ShowCompletionWindowForHTMLTags(false);
@@ -328,20 +327,20 @@ namespace InformationManagerWin
             var hoverPosition = AvalonEditor.GetPositionFromPoint(e.GetPosition(AvalonEditor));
             if (hoverPosition == null) return;
 
-            var offendingLine = AvalonEditor.Document.GetLineByNumber(hoverPosition.Value.Line);
-            var textFromOffendingLine = AvalonEditor.Document.GetText(offendingLine.Offset, offendingLine.Length);
+            var hoveredLine = AvalonEditor.Document.GetLineByNumber(hoverPosition.Value.Line);
+            var textOfHoveredLine = AvalonEditor.Document.GetText(hoveredLine.Offset, hoveredLine.Length);
 
             var currentChar = hoverPosition.Value.Location;
             // Walks left from the hover column to the nearest "!", so hovering anywhere in
             // "![alt](pic.png)" finds the image reference.
             for (var i = currentChar.Column - 1; i >= 0; i--)
             {
-                if (textFromOffendingLine.Length > i && textFromOffendingLine[i] == '!')
+                if (textOfHoveredLine.Length > i && textOfHoveredLine[i] == '!')
                 {
                     // The file name is resolved relative to the document's save path.
                     var regex = MarkdownEditorHelper.ImageLinkRegex;
-                    textFromOffendingLine = textFromOffendingLine.Substring(i);
-                    var imageFilename = regex.Match(textFromOffendingLine).Groups["filename"].Value;
+                    textOfHoveredLine = textOfHoveredLine.Substring(i);
+                    var imageFilename = regex.Match(textOfHoveredLine).Groups["filename"].Value;
 
                     var savePath = _logic.GetSavePath();
                     savePath = System.IO.Path.Combine(savePath, imageFilename);
@@ -350,14 +349,14 @@ namespace InformationManagerWin
 
                     
                     var bitmap = new BitmapImage();
-                    var steam = File.OpenRead(savePath);
+                    var stream = File.OpenRead(savePath);
                     try
                     {
                         bitmap.BeginInit();
                         // OnLoad reads the whole image during EndInit, so the stream can be closed
                         // right after.
                         bitmap.CacheOption = BitmapCacheOption.OnLoad;
-                        bitmap.StreamSource = steam;
+                        bitmap.StreamSource = stream;
                         bitmap.EndInit();
                     }
                     catch (Exception ex) when (ex is NotSupportedException || ex is FileFormatException)
@@ -367,8 +366,8 @@ namespace InformationManagerWin
                     }
                     finally
                     {
-                        steam.Close();
-                        steam.Dispose();
+                        stream.Close();
+                        stream.Dispose();
                     }
                     // After conversion to 96 DPI, Width and Height match pixel size, so the
                     // tooltip fits the image.
@@ -489,7 +488,7 @@ namespace InformationManagerWin
                     completionWindow = null;
                 };
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -512,7 +511,7 @@ namespace InformationManagerWin
                     completionWindow = null;
                 };
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -535,7 +534,7 @@ namespace InformationManagerWin
                     completionWindow = null;
                 };
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -547,7 +546,7 @@ namespace InformationManagerWin
         private bool IsHTMLTagBeginning()
         {
             bool result = false;
-            string twoChars = LetterBeforeCarret(2) + LetterBeforeCarret(1);
+            string twoChars = LetterBeforeCaret(2) + LetterBeforeCaret(1);
             if (!string.IsNullOrWhiteSpace(twoChars) && twoChars.Length >= 2)
             {
                 string first = twoChars.Substring(0, 1);
@@ -567,8 +566,8 @@ namespace InformationManagerWin
             bool result = false;
 
 
-            string prevChar = LetterBeforeCarret(1);
-            if (LetterBeforeCarret(2) == " " && char.IsLetter(prevChar, 0))
+            string prevChar = LetterBeforeCaret(1);
+            if (LetterBeforeCaret(2) == " " && char.IsLetter(prevChar, 0))
             {
                 result = IsWithinHTMLTag();
             }
@@ -637,7 +636,7 @@ namespace InformationManagerWin
             if (!isFirstLetterEntered)
                 addExtra = -1;
 
-            if (LetterBeforeCarret(3+ addExtra) == "=" && LetterBeforeCarret(2+ addExtra) == "\"" && IsWithinHTMLTag())
+            if (LetterBeforeCaret(3+ addExtra) == "=" && LetterBeforeCaret(2+ addExtra) == "\"" && IsWithinHTMLTag())
             {
                 for (int i = AvalonEditor.CaretOffset - 2 - addExtra; i > 0; i--)
                 {
@@ -816,7 +815,7 @@ namespace InformationManagerWin
             }
         }
 
-        private void ComplitionWindowClose()
+        private void CompletionWindowClose()
         {
             completionWindow?.Close();
         }

@@ -183,7 +183,7 @@ namespace MarkdownEdit
             HandlePreview();
             ShowPreview();
             // The side bar is set up once the editor and preview are in place.
-            _uiLogic.SideBarToogle();
+            _uiLogic.SideBarToggle();
 
             if (KeyLogic.GetInstance().IsRegistered())
             {
@@ -880,9 +880,9 @@ namespace MarkdownEdit
             var localized = CalroTro.Language.LanguageTools.GetCurrentLocale();
             // Only German and English help files are looked up. Every other locale falls back to
             // English, e.g. "fr" opens markdown_en.chm.
-            if (localized != "de" && localized != "en")
+            if (localized != LANG_DE && localized != LANG_EN)
             {
-                localized = "en";
+                localized = LANG_EN;
             }
 
             var chmName = "markdown_" + localized + ".chm";
@@ -934,7 +934,7 @@ namespace MarkdownEdit
             // With TerminateApplicationOnUpdate set, the program exits when an update is
             // installed.
             udata.TerminateApplicationOnUpdate = true;
-            udata.SetVersionString("1.5.0");
+            udata.SetVersionString(VERSION);
             udata.UpdaterTitle = "Example-MarkdownEditor Software Update";
             udata.UpdateURL = "https://updates.example/versions/markdownedit.php";
             // The query value tells the update service whether this copy is registered: type=1 for
@@ -1009,9 +1009,7 @@ namespace MarkdownEdit
                 firstLine = line;
             }
 
-            var offsetMove = false;
-
-            offsetMove = webBrowser.WebbrowserScrollToAnchor(firstLine);
+            var offsetMove = webBrowser.WebbrowserScrollToAnchor(firstLine);
             if (firstLine >= 2 && !offsetMove)
             {
                 webBrowser.WebbrowserScrollToAnchor(firstLine - 2);
@@ -1084,8 +1082,7 @@ namespace MarkdownEdit
         private PreviewEventArg GetPreviewEventArgs()
         {
             var ctrl = _uiLogic.GetCurrentEditor();
-            var arg = new PreviewEventArg { Content = ctrl.GetContent(), Folder = ctrl.Logic.GetSavePath(), Template = templateCombo.Text };
-            return arg;
+            return new PreviewEventArg { Content = ctrl.GetContent(), Folder = ctrl.Logic.GetSavePath(), Template = templateCombo.Text };
         }
 
         private void CopyHTMLCode(string html)
@@ -1159,7 +1156,7 @@ namespace MarkdownEdit
         private void ShowSidebarToolStripMenuItem_Click(object sender, EventArgs e)
         {
             AppSettings.ShowSideBar = !AppSettings.ShowSideBar;
-            _uiLogic.SideBarToogle();
+            _uiLogic.SideBarToggle();
         }
 
         private void TimerDelayed_Tick(object sender, EventArgs e)

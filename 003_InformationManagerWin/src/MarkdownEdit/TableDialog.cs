@@ -101,7 +101,7 @@ namespace MarkdownEdit
             // generate Rows
             for (var i = 0; i < TableModel.Rows; i++)
             {
-                var _ = gridContent.Rows.Add();
+                gridContent.Rows.Add();
             }
 
             for (var i = 0; i < gridContent.Columns.Count; i++)
@@ -119,9 +119,9 @@ namespace MarkdownEdit
 
             // Sorting is off so that grid row indices keep matching model row indices, which
             // delete and UpdateModel rely on.
-            foreach (var o in gridContent.Columns)
+            foreach (DataGridViewColumn column in gridContent.Columns)
             {
-                ((DataGridViewColumn)o).SortMode = DataGridViewColumnSortMode.NotSortable;
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
             }
         }
 

@@ -124,7 +124,7 @@ namespace MarkdownEdit
             }
         }
 
-        internal void SideBarToogle()
+        internal void SideBarToggle()
         {
             foreach (TabPage page in _form.tabControlEditor.TabPages)
             {

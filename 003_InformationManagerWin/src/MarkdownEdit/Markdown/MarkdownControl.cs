@@ -176,10 +176,10 @@ namespace MarkdownEdit.Markdown
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 // Insert the image path
-                string filename = "";
+                string imageLink = "";
                 if (!dlg.HTMLMode)
                 {
-                    filename = MarkdownEditorHelper.GenerateImage(dlg.FileName, dlg.AlternateText, "");
+                    imageLink = MarkdownEditorHelper.GenerateImage(dlg.FileName, dlg.AlternateText, "");
                 }
                 else
                 {
@@ -197,10 +197,10 @@ namespace MarkdownEdit.Markdown
                     {
 
                     }
-                    filename = MarkdownEditorHelper.GenerateImageHTML(dlg.FileName, dlg.AlternateText, "", dlg.Target, dlg.Align, dlg.URL, width, height);
+                    imageLink = MarkdownEditorHelper.GenerateImageHTML(dlg.FileName, dlg.AlternateText, "", dlg.Target, dlg.Align, dlg.URL, width, height);
 
                 }
-                InsertText(filename);
+                InsertText(imageLink);
             }
         }
 
@@ -415,19 +415,19 @@ namespace MarkdownEdit.Markdown
             switch (align)
             {
                 case Consts.Align.Center:
-                    CenterMacro m = new CenterMacro();
-                    startHeader = m.GetTag();
-                    endHeader = m.GetTagEnd();
+                    CenterMacro center = new CenterMacro();
+                    startHeader = center.GetTag();
+                    endHeader = center.GetTagEnd();
                     break;
                 case Consts.Align.Right:
-                    RightMacro r = new RightMacro();
-                    startHeader = r.GetTag();
-                    endHeader = r.GetTagEnd();
+                    RightMacro right = new RightMacro();
+                    startHeader = right.GetTag();
+                    endHeader = right.GetTagEnd();
                     break;
                 case Consts.Align.Justify:
-                    JustifyMacro j = new JustifyMacro();
-                    startHeader = j.GetTag();
-                    endHeader = j.GetTagEnd();
+                    JustifyMacro justify = new JustifyMacro();
+                    startHeader = justify.GetTag();
+                    endHeader = justify.GetTagEnd();
                     break;
             }
 
@@ -581,7 +581,7 @@ namespace MarkdownEdit.Markdown
         /// </summary>
         public void Bold()
         {
-            InsertElement("**", "**");
+            InsertElement(MarkdownConsts.BOLD, MarkdownConsts.BOLD);
         }
 
         /// <summary>
@@ -589,7 +589,7 @@ namespace MarkdownEdit.Markdown
         /// </summary>
         public void Kdb()
         {
-            InsertElement("<kbd>", "</kbd>");
+            InsertElement(MarkdownConsts.KBD_START, MarkdownConsts.KBD_END);
         }
 
         /// <summary>
@@ -597,7 +597,7 @@ namespace MarkdownEdit.Markdown
         /// </summary>
         public void Italic()
         {
-            InsertElement("*", "*");
+            InsertElement(MarkdownConsts.ITALIC, MarkdownConsts.ITALIC);
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace MarkdownEdit.Markdown
         public void InsertLine()
         {
             // Line breaks before and after put the dashes on a line of their own.
-            InsertText(Environment.NewLine + @"----------" + Environment.NewLine);
+            InsertText(Environment.NewLine + MarkdownConsts.LINE + Environment.NewLine);
         }
 
         /// <summary>
@@ -624,7 +624,7 @@ namespace MarkdownEdit.Markdown
         {
             // With no selection only "# " is placed at the line start. The closing marker is used
             // only when wrapping a selection.
-            InsertHeading("# ", " #");
+            InsertHeading(MarkdownConsts.H1_START, MarkdownConsts.H1_END);
         }
 
         /// <summary>
@@ -632,7 +632,7 @@ namespace MarkdownEdit.Markdown
         /// </summary>
         public void H2()
         {
-            InsertHeading("## ", " ##");
+            InsertHeading(MarkdownConsts.H2_START, MarkdownConsts.H2_END);
         }
 
         /// <summary>
@@ -640,7 +640,7 @@ namespace MarkdownEdit.Markdown
         /// </summary>
         public void H3()
         {
-            InsertHeading("### ", " ###");
+            InsertHeading(MarkdownConsts.H3_START, MarkdownConsts.H3_END);
         }
 
         /// <summary>
@@ -648,7 +648,7 @@ namespace MarkdownEdit.Markdown
         /// </summary>
         public void H4()
         {
-            InsertHeading("#### ", " ####");
+            InsertHeading(MarkdownConsts.H4_START, MarkdownConsts.H4_END);
         }
 
 
@@ -665,7 +665,7 @@ namespace MarkdownEdit.Markdown
             }
             else
             {
-                InsertElement("<code>", "</code>");
+                InsertElement(MarkdownConsts.CODE_START, MarkdownConsts.CODE_END);
             }
         }
 
@@ -731,9 +731,9 @@ namespace MarkdownEdit.Markdown
 
             if (selText.Length == 0)
             {
-                String headerString = "- ";
+                String headerString = MarkdownConsts.UNNUMBERED;
                 if (numbered)
-                    headerString = "1. ";
+                    headerString = MarkdownConsts.ORDERED_START;
 
                 // Column 1 is the start of a line, where the marker can go directly. Anywhere else
                 // a new line is begun first.
@@ -760,9 +760,9 @@ namespace MarkdownEdit.Markdown
                 while (brunning)
                 {
                     if (!numbered)
-                        editorInput.AvalonEditor.Document.Insert(line.Offset, "- ");
+                        editorInput.AvalonEditor.Document.Insert(line.Offset, MarkdownConsts.UNNUMBERED);
                     else
-                        editorInput.AvalonEditor.Document.Insert(line.Offset, i.ToString() + ". ");
+                        editorInput.AvalonEditor.Document.Insert(line.Offset, i.ToString() + MarkdownConsts.ORDERED);
 
                     line = line.NextLine;
                     if (line != null)
@@ -795,7 +795,7 @@ namespace MarkdownEdit.Markdown
 
             if (selText.Length == 0)
             {
-                String headerString = "> ";
+                String headerString = MarkdownConsts.QUOTE;
                 
                 if (location.Column == 1)
                 {
@@ -814,16 +814,14 @@ namespace MarkdownEdit.Markdown
 
                 DocumentLine line = editorInput.AvalonEditor.Document.GetLineByOffset(startPos);
                 bool brunning = true;
-                int i = 1;
                 while (brunning)
                 {
-                    editorInput.AvalonEditor.Document.Insert(line.Offset, "> ");
+                    editorInput.AvalonEditor.Document.Insert(line.Offset, MarkdownConsts.QUOTE);
 
                     line = line.NextLine;
                     if (line != null)
                     {
                         startPos = line.Offset;
-                        i++;
                         if (startPos >= editorInput.AvalonEditor.SelectionStart + editorInput.AvalonEditor.SelectionLength)
                             brunning = false;
                     }
@@ -857,7 +855,7 @@ namespace MarkdownEdit.Markdown
         /// </summary>
         public void Mark()
         {
-            InsertElement("<mark>", "</mark>");
+            InsertElement(MarkdownConsts.MARK_START, MarkdownConsts.MARK_END);
         }
 
         /// <summary>
@@ -865,7 +863,7 @@ namespace MarkdownEdit.Markdown
         /// </summary>
         public void Strike()
         {
-            InsertElement("<del>", "</del>");
+            InsertElement(MarkdownConsts.DEL_START, MarkdownConsts.DEL_END);
         }
 
 
@@ -957,10 +955,10 @@ namespace MarkdownEdit.Markdown
             // With no matches the collection stays empty, so Draw paints nothing.
             if (searchIndexes != null && searchIndexes.Count > 0)
             {
-                foreach (var sText in searchIndexes)
+                foreach (var offset in searchIndexes)
                 {
                     TextSegment segment = new TextSegment();
-                    segment.StartOffset = sText;
+                    segment.StartOffset = offset;
                     // Each segment takes the length of the search text as typed, untrimmed.
                     segment.Length = searchControl.SearchText.Length;
                     txtSegColl.Add(segment);
@@ -1022,15 +1020,15 @@ namespace MarkdownEdit.Markdown
                 Brush backgroundBrush = Brushes.LightGoldenrodYellow;
                 Pen borderPen = new Pen(Brushes.DarkGray, 1);
 
-                Brush backgroundBrushTemp = Brushes.Gold;
-                Pen borderPenTemp = new Pen(Brushes.Gray, 1);
+                Brush currentBackgroundBrush = Brushes.Gold;
+                Pen currentBorderPen = new Pen(Brushes.Gray, 1);
 
                 for (int count = 0; count < txtSegColl.Count; count++)
                 {
                     BackgroundGeometryBuilder geoBuilder = new BackgroundGeometryBuilder();
                     geoBuilder.AlignToMiddleOfPixels = true;
                     geoBuilder.CornerRadius = 3;
-                    geoBuilder.AddSegment(textView, txtSegColl.ElementAt<TextSegment>(count));
+                    geoBuilder.AddSegment(textView, txtSegColl.ElementAt(count));
                     Geometry geometry = geoBuilder.CreateGeometry();
                     // Segments that yield no geometry are skipped.
                     if (geometry != null)
@@ -1039,7 +1037,7 @@ namespace MarkdownEdit.Markdown
                         // light yellow.
                         if (indexCounter == count)
                         {
-                            drawingContext.DrawGeometry(backgroundBrushTemp, borderPenTemp, geometry);
+                            drawingContext.DrawGeometry(currentBackgroundBrush, currentBorderPen, geometry);
                         }
                         else
                         {

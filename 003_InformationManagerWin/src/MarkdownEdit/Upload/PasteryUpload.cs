@@ -67,9 +67,9 @@ namespace MarkdownEdit.Upload
 			progressBar.Visible = true;
 			groupBoxSettings.Enabled = false;
 
-			var u = new PasteryUploader();
-			u.Title = edtTitle.Text;
-			u.UploadImgur = chkUpload.Checked;
+			var uploader = new PasteryUploader();
+			uploader.Title = edtTitle.Text;
+			uploader.UploadImgur = chkUpload.Checked;
 
 			int duration = 1000;
 			// Index order must match the five cboExpire items. 1440 = 24 × 60, 10080 = 7 × 1440,
@@ -98,12 +98,12 @@ namespace MarkdownEdit.Upload
 					break;
 			}
 
-			u.Duration = duration;
+			uploader.Duration = duration;
 
 			string url = "";
 			try
 			{
-				url = await u.Upload(content, path);
+				url = await uploader.Upload(content, path);
 
 				// Any result not starting with "http" counts as a failed upload.
 				if (url.StartsWith("http"))
