@@ -193,8 +193,8 @@ namespace GardaTra.Logic.Letter
                 XGraphics gfx = XGraphics.FromPdfPage(pdfDocument.Pages[0]);
                 XFont font = new XFont("Verdana", 6, XFontStyleEx.Italic);
                 XRect rectDraw = Composition.GetRectForSenderPosition(DINType);
-                string senderAdress = builder.ToString();
-                gfx.DrawString(senderAdress, font, XBrushes.Black, rectDraw, XStringFormats.TopLeft);
+                string senderAddress = builder.ToString();
+                gfx.DrawString(senderAddress, font, XBrushes.Black, rectDraw, XStringFormats.TopLeft);
 
                 gfx.Dispose();
             }
